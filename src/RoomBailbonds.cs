@@ -44,7 +44,7 @@ public class RoomBailbonds : RoomScript<RoomBailbonds>
         yield return C.Player.PlayAnimation("Use");
         SystemAudio.Play("OpenContainer");
         Prop("FridgeOpen").Visible = true;
-        Globals.EnableChildren("FridgeOpen");
+        Globals.EnableChildren("FridgeOpen", true);
         Prop("Steak").Visible = true;
         Prop("Vodka").Visible = true;
         Hotspot("Steak").Clickable = true;

@@ -50,7 +50,7 @@ public class RoomCharacterSelection : RoomScript<RoomCharacterSelection>
 				Globals.SkillBribe = true;
 				break;
 			case "Jess":
-				Globals.SkillKick = true;
+				Globals.SkillLockpicking = true;
 				break;
 			case "Matt":
 				Globals.SkillPersuade = true;

@@ -2,9 +2,8 @@ using System.Collections;
 using System.Collections.Generic;
 using PowerTools;
 using PowerTools.Quest;
-using Language;
-using Attributes;
 using PowerScript;
+using static GlobalScript;
 using UnityEngine;
 
 public class DialogTalkToBarman : DialogTreeScript<DialogTalkToBarman>
@@ -139,7 +138,7 @@ public class DialogTalkToBarman : DialogTreeScript<DialogTalkToBarman>
   {
     D.Current.LoadLastVisibleOptions();
     OptionOffForever("Boss");
-    OptionOn("club");
+    OptionOn("Club");
     yield return C.Barman.Say("But she's too busy running the club. If you want to meet with Tess, you have to help me with a little problem first.", 8);
     yield return C.Barman.Say("There's a new drug coming into the club. It's some kind of chemical shit that messes with your brains.", 9);
     yield return C.Barman.Say("They call it the 'Vampire's Kiss'. Fuck me if I know why. You gotta find who's pushing the drug and make it stop.", 10);

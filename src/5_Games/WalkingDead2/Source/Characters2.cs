@@ -2,9 +2,8 @@ using System.Collections;
 using System.Collections.Generic;
 using PowerTools;
 using PowerTools.Quest;
-using DG.Tweening;
 using UnityEngine;
-using static PowerScript;
+using PowerScript;
 
 public class CharacterHomelessDoug : CharacterScript<CharacterHomelessDoug>
 {

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using PowerTools;
 using PowerTools.Quest;
-using DG.Tweening;
-using UnityEngine.SceneManagement;
 using System.Runtime.CompilerServices;
 
 using DialogArg = PowerTools.Quest.IDialogOption;

@@ -358,7 +358,7 @@ public class RoomNoirGallery : RoomScript <RoomNoirGallery>
         }
         else
         {
-            yield return Globals.UnhandledUseInv(hotspot, item);
+            yield return Globals.UnhandledUseInv(hotspot, (Inventory)item);
         }
         yield return E.Break;
     }
@@ -412,7 +412,7 @@ public class RoomNoirGallery : RoomScript <RoomNoirGallery>
 		}
 		else
 		{
-			yield return Globals.UnhandledUseInv(hotspot, item);
+			yield return Globals.UnhandledUseInv(hotspot, (Inventory)item);
 		}
 
 		yield return E.Break;

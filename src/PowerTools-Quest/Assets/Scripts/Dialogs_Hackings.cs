@@ -5,7 +5,6 @@ using System.Collections;
 using System;
 using System.Collections.Generic;
 using GameAnalyticsSDK;
-using Assets.Scripts;
 
 
 public class DialogHackJayPc : DialogTreeScript<DialogHackJayPc>

@@ -157,7 +157,7 @@ public class RoomHospital : RoomScript<RoomHospital>
             FindPainkillers();
             if (I.Current != null) I.Current.Active = false;
         }
-        else yield return Globals.UnhandledUseInv(hotspot, item);
+        else yield return Globals.UnhandledUseInv(hotspot, (Inventory)item);
         yield return E.Break;
     }
 
@@ -197,7 +197,7 @@ public class RoomHospital : RoomScript<RoomHospital>
             IsOfficeDoorOpen = true;
             Hotspot("Tv").Disable();
         }
-        else yield return Globals.UnhandledUseInv(hotspot, item);
+        else yield return Globals.UnhandledUseInv(hotspot, (Inventory)item);
         yield return E.Break;
     }
 
@@ -231,7 +231,7 @@ public class RoomHospital : RoomScript<RoomHospital>
             Hotspot("Plant").Disable();
             if (I.Current != null) I.Current.Active = false;
         }
-        else yield return Globals.UnhandledUseInv(hotspot, item);
+        else yield return Globals.UnhandledUseInv(hotspot, (Inventory)item);
         yield return E.Break;
     }
 }

@@ -4,7 +4,7 @@ using PowerTools;
 using PowerTools.Quest;
 using UnityEngine;
 using static PowerTools.Quest.QuestUtils;
-using static PowerScript;
+using PowerScript;
 
 public class RoomMadhouseOffice : RoomScript<RoomMadhouseOffice>
 {
@@ -13,7 +13,7 @@ public class RoomMadhouseOffice : RoomScript<RoomMadhouseOffice>
         SystemAudio.PlayMusic("ClassicalTheme");
         SystemAudio.StopAmbientSound();
 
-        C.Player.Position = Game.Point("Enter");
+        C.Player.Position = Point("Enter");
 		C.Player.FaceDown();
 
 		if (!Globals.HasQuest(GlobalScript.Quests.Juliette) && !Globals.HasQuest(GlobalScript.Quests.Tess))
@@ -82,7 +82,7 @@ public class RoomMadhouseOffice : RoomScript<RoomMadhouseOffice>
     IEnumerator OnEnterRoomAfterFade()
 	{
         // Walk into the room
-        C.Player.WalkToBG(Game.Point("EnterWalk"));
+        C.Player.WalkToBG(Point("EnterWalk"));
 
         // Play Toreador puzzle
         if (Globals.Character == "Chloe" && !Globals.visitedRooms.Contains(R.Current.ScriptName))

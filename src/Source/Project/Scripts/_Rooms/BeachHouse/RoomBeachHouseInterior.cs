@@ -3,8 +3,6 @@ using PowerScript;
 using PowerTools;
 using PowerTools.Quest;
 using UnityEngine;
-using UnityEngine.Rendering;
-using UnityEngine.Rendering.Universal;
 public class RoomBeachHouseInterior : RoomScript<RoomBeachHouseInterior>
 {
 	public bool WashingMachineDirtyKarateBelt = false;

@@ -1,0 +1,38 @@
+using System.Collections.Generic;
+using PowerTools.Quest;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// A game started as the example starts it, played by typed lines; keeps every printed line.
+public class Play
+{
+	public readonly List<string> Lines = new List<string>();
+	public readonly Host Host;
+
+	public Play()
+	{
+		Host = new Host(Lines.Add);
+		Host.Start();
+	}
+
+	public static PowerQuest E { get { return PowerQuest.Get; } }
+	public static GlobalScript Globals { get { return QuestScript.Globals; } }
+
+	/// Types the lines and returns what they printed.
+	public List<string> Type(params string[] lines)
+	{
+		int start = Lines.Count;
+		foreach (string line in lines)
+			Host.Execute(line);
+		return Lines.GetRange(start, Lines.Count - start);
+	}
+
+	/// A new game as character NAME, through Title, CharacterSelection, Disclaimer and Intro, ending in Apartment101.
+	public static Play As(string character)
+	{
+		Play play = new Play();
+		play.Type("use NewGame", "use " + character, "click", "click");
+		return play;
+	}
+}
