@@ -49,7 +49,7 @@ public class Host
 		{
 			List<string> owned = new List<string>();
 			foreach (Inventory item in E.Items.Values)
-				if (item.Owned)
+				if (item.Owned && !E.Data.Icons.Contains(item.ScriptName))
 					owned.Add(item.ScriptName + (item.Active ? " (held)" : ""));
 			m_output("Items: " + (owned.Count == 0 ? "none" : string.Join(", ", owned)));
 			return true;
@@ -101,7 +101,7 @@ public class Host
 	IQuestClickable Find(string name)
 	{
 		foreach (Gui gui in E.Guis.Values)
-			if (gui.Visible && (gui.Controls.ContainsKey(name) || E.HasMethod(E.FindScript("Gui", gui.ScriptName), "OnClick" + name)))
+			if (gui.Visible && gui.CanClick(name))
 				return gui.GetControl(name);
 		if (E.Items.TryGetValue(name, out Inventory item) && item.Owned)
 			return item;

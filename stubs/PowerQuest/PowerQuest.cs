@@ -50,6 +50,8 @@ namespace PowerTools.Quest
 				((Character)GetCharacter(placed.Key)).RoomName = placed.Value;
 			foreach (string gui in Data.VisibleGuis)
 				((Gui)GetGui(gui)).Visible = true;
+			foreach (string icon in Data.Icons)
+				((Inventory)GetInventory(icon)).Quantity = 1;
 		}
 
 		public void Print(string line) { Output(line); }
@@ -362,6 +364,7 @@ namespace PowerTools.Quest
 		/// Once an action ends: a dialog stopped runs its OnStop, and the running dialog offers its options.
 		public void AfterAction()
 		{
+			PrintChangedGuis();
 			foreach (DialogTree dialog in new List<DialogTree>(m_dialogs.Values))
 			{
 				if (!dialog.StopRequested)
@@ -439,6 +442,27 @@ namespace PowerTools.Quest
 					Print("  " + control.ScriptName + ": " + control.Text);
 				else if (control.Anim.Length > 0)
 					Print("  " + control.ScriptName + " [" + control.Anim + "]");
+			}
+			List<string> buttons = new List<string>();
+			QuestScript script = FindScript("Gui", gui.ScriptName);
+			if (script != null)
+				foreach (MethodInfo method in script.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
+					if (method.Name.StartsWith("OnClick") && gui.CanClick(method.Name.Substring("OnClick".Length)))
+						buttons.Add(method.Name.Substring("OnClick".Length));
+			if (buttons.Count > 0)
+				Print("  buttons: " + string.Join(", ", buttons));
+			gui.Changed = false;
+		}
+
+		/// Prints again each shown GUI whose controls changed since it was printed (a page turned while it is shown).
+		void PrintChangedGuis()
+		{
+			foreach (Gui gui in new List<Gui>(m_guis.Values))
+			{
+				if (!gui.Visible || !gui.Changed)
+					continue;
+				Print("[" + gui.ScriptName + "]");
+				PrintGui(gui);
 			}
 		}
 	}

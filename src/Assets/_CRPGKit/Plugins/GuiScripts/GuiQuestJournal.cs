@@ -30,6 +30,8 @@ public class GuiQuestJournal : GuiScript<GuiQuestJournal>
 			}
 			else
 			{
+				if ( PowerTools.Quest.QuestScript.Globals.activeQuests.TrueForAll(PowerTools.Quest.QuestScript.Globals.IsQuestComplete) )
+					return Quests.None;
 				if ( nextQuestPressed == true )
 				{
 					currentQuestIndex++;
