@@ -96,8 +96,9 @@ public class Host
 		return true;
 	}
 
-	/// What NAME means under the mouse: a control of a visible GUI, an owned item in the inventory bar, a hotspot or
-	/// prop of this room that its script handles, a character of this room, or a hotspot or prop already made.
+	/// What NAME means under the mouse: a control of a visible GUI, an owned item in the inventory bar, an item's icon on a
+	/// visible GUI, a hotspot or prop of this room that its script handles, a character of this room, or a hotspot or prop
+	/// already made.
 	IQuestClickable Find(string name)
 	{
 		foreach (Gui gui in E.Guis.Values)
@@ -105,6 +106,8 @@ public class Host
 				return gui.GetControl(name);
 		if (E.Items.TryGetValue(name, out Inventory item) && item.Owned)
 			return item;
+		if (E.Data.Icons.TryGetValue(name, out string iconGui) && E.GetGui(iconGui).Visible)
+			return E.GetInventory(name);
 		Room room = (Room)E.GetCurrentRoom();
 		QuestScript script = E.FindScript("Room", room.ScriptName);
 		bool hotspotHandled = E.HasMethod(script, "OnInteractHotspot" + name) || E.HasMethod(script, "OnLookAtHotspot" + name) || E.HasMethod(script, "OnUseInvHotspot" + name);

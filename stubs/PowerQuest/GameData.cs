@@ -1,5 +1,6 @@
 // Stand-in for the PowerQuest adventure engine (PowerTools.Quest): the data its editor keeps in scenes and assets
-// (the player character, where characters stand, exits' cursors, dialog options made in the editor, GUIs shown at start),
+// (the player character, where characters stand, exits' cursors, dialog options made in the editor, GUIs shown at start,
+// items shown as icons on a GUI),
 // read from the game's src/GameData.txt, one tab-separated record a line.
 using System.Collections.Generic;
 using System.IO;
@@ -21,6 +22,8 @@ namespace PowerTools.Quest
 		public readonly Dictionary<string, string> Cursors = new Dictionary<string, string>();
 		public readonly List<string> VisibleGuis = new List<string>();
 		public readonly List<OptionData> Options = new List<OptionData>();
+		/// Items shown as icons on a GUI (the inventory bar's), by item: the GUI
+		public readonly Dictionary<string, string> Icons = new Dictionary<string, string>();
 
 		public static GameData Load()
 		{
@@ -40,6 +43,7 @@ namespace PowerTools.Quest
 						case "gui": data.VisibleGuis.Add(field[1]); break;
 						case "character": data.CharacterRooms[field[1]] = field[2]; break;
 						case "cursor": data.Cursors[field[1] + "." + field[2]] = field[3]; break;
+						case "icon": data.Icons[field[2]] = field[1]; break;
 						case "option": data.Options.Add(new OptionData { Dialog = field[1], Id = field[2], On = field[3] == "on", Text = field[4] }); break;
 					}
 				}
