@@ -97,7 +97,7 @@ public class RoomDiner : RoomScript<RoomDiner>
 		yield return E.Break;
 	}
 
-	private IEnumerator OnUseInvHotspotTipjar(IHotspot hotspot, IInventory item)
+	private IEnumerator OnUseInvHotspotTipJar(IHotspot hotspot, IInventory item)
 	{
 		yield return C.WalkToClicked();
 		yield return C.FaceClicked();
