@@ -308,6 +308,7 @@ public class TalkPart1Tests
 	{
 		Play play = Play.As("Chloe");
 		Assert.Contains("Jack: Hey kiddo, my name's Jack. Delacroix sent me to help you settle in your new apartment.", play.Type("use Jack"));
+		Assert.Equal(1.5f, ((QuestCamera)QuestScript.Camera).Zoom);
 		Assert.Equal("  2. What am I supposed to do now?", Offered(play.Type("1"))[1]);
 		Assert.Equal("  2. Can I help you with something?", Offered(play.Type("2"))[1]);
 		play.Type("2");
@@ -315,6 +316,7 @@ public class TalkPart1Tests
 		List<string> accepted = play.Type("1");
 		Assert.Contains("Jack: Great! Just bring me the books and I'll tell you if they're the ones I'm looking for.", accepted);
 		Assert.Empty(Offered(accepted));
+		Assert.Equal(1f, ((QuestCamera)QuestScript.Camera).Zoom);
 		Assert.True(Play.Globals.HasQuest(GlobalScript.Quests.SkillBooks));
 		Assert.DoesNotContain("  2. Can I help you with something?", play.Type("use Jack"));
 		play.Type("2");
