@@ -134,6 +134,7 @@ public class RoomsPart1Tests
 		play.Type("use SkillHack", "use Pc");
 		Assert.True(R.Bailbonds.GetProp("PcScreen").Visible);
 		Assert.Null(I.Active);
+		play.Type("6");
 		Assert.Contains("Killpatrick: That's what she said.", play.Type("use BottomDrawer"));
 		Assert.Contains("== SecondStreet ==", play.Type("use Door"));
 	}
