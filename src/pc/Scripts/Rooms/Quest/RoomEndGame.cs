@@ -124,7 +124,7 @@ public class RoomEndGame : RoomScript<RoomEndGame>
             if (Globals.HasQuest(GlobalScript.Quests.Dilemma_3))
             {
                 if (Globals.HasQuest(GlobalScript.Quests.Dilemma_1) && !Globals.HasQuest(GlobalScript.Quests.Dilemma_2)) yield return C.Juliette.Say("Without the business vision of her sister, Juliette ruined the Madhouse Club in a couple of months. It finally became a pretty successful BD&SM club fulfilling the lowest desires of all Santa Monica's VIPs.", 34);
-                else if (Globals.HasQuest(GlobalScript.Quests.Dilemma_1) && Globals.HasQuest(GlobalScript.Quests.Dilemma_2)) yield return C.Tess.Say("Tess skyrocketed the finances of the Madhouse Club into a multi-million dollar emporium. She became one of the richest vampires in America.", 29);
+                else if (!Globals.HasQuest(GlobalScript.Quests.Dilemma_1) && Globals.HasQuest(GlobalScript.Quests.Dilemma_2)) yield return C.Tess.Say("Tess skyrocketed the finances of the Madhouse Club into a multi-million dollar emporium. She became one of the richest vampires in America.", 29);
                 else if (Globals.HasQuest(GlobalScript.Quests.Dilemma_1) && Globals.HasQuest(GlobalScript.Quests.Dilemma_2))
                 {
                     yield return C.Tess.Say("Working together, the Voermann sisters became unstoppable. Tess skyrocketed the finances of the Madhouse Club into a multi-million dollar emporium.", 30);
