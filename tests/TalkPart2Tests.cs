@@ -292,4 +292,106 @@ public class TalkPart2Tests
 		Assert.True(I.IncognitoGlasses.Owned);
 		Assert.True(Globals.HasQuest(Quests.RedHerring_2));
 	}
+
+	[Theory]
+	[InlineData("Ash", "BeachHouseExterior", "Astrolite", "use Kev|4|use Kev|4|2", "Kev: I'll let you in.")]
+	[InlineData("Chloe", "BeachHouseExterior", "Astrolite", "use Kev|4|use Kev|4|3", "Kev: Uh! *CHUCKLES* That's awesome...")]
+	[InlineData("Matt", "Bailbonds", "None", "use Killpatrick|4|use Killpatrick|3|1", "Killer Bondsman: All right, all right! Here's the pass to the database: 'Crime-Killer85'.")]
+	[InlineData("Ash", "Pawnshop", "MissWebster", "use MissWebster|3|use MissWebster|3|4", "MissWebster: Oh dear! I'd better be going then.")]
+	[InlineData("Chloe", "ApartmentsHallway", "PoliceOfficers", "use OfficerChunk|4|use OfficerChunk|3|4", "OfficerChunk: I'll let you in as long as we keep this little incident to ourselves, okay?")]
+	[InlineData("Ash", "Hospital", "None", "use Receptionist|2|3", "Receptionist: Okay, okay... please, don't make a scene. I'll let you in the doctor's office.")]
+	[InlineData("Gianna", "Hospital", "None", "use SkillBribe|use Receptionist|4", "Receptionist: *WHISPERING* Leave your tip on the counter and I'll buzz you in. *WINK*")]
+	[InlineData("Gianna", "MainStreet", "Juliette", "use SkillBribe|use MrD|1", "MrD: Very generous.")]
+	public void EachOfTheFourSkillAnswersWins(string player, string room, string quest, string lines, string won)
+	{
+		Play play = In(room, player);
+		if (quest != "None")
+			Globals.AddQuest(System.Enum.Parse<Quests>(quest));
+		List<string> talk = play.Type(lines.Split('|'));
+		Assert.Contains(won, talk);
+		Assert.True(talk.FindAll(line => line.StartsWith("  4. ")).Count > 0);
+	}
+
+	[Fact]
+	public void SkillLinesNeedTheSkillAndTheQuest()
+	{
+		Play play = In("Hospital", "Matt");
+		Assert.DoesNotContain(play.Type("use Receptionist", "4", "use Receptionist"), line => line.Contains("(Intimidate)") || line.Contains("(Seduction)"));
+		play.Type("4");
+		R.BeachHouseExterior.Active = true;
+		Assert.DoesNotContain(play.Type("use Kev", "2", "use Kev"), line => line.Contains("(Intimidate)") || line.Contains("Dennis"));
+	}
+
+	[Theory]
+	[InlineData("ApartmentsHallway", "PoliceOfficers", "CoffeeThermosEmpty", "OfficerCarter", "OfficerCarter: Oh, coffee!", true)]
+	[InlineData("ApartmentsHallway", "PoliceOfficers", "BoxOfDonuts", "OfficerChunk", "OfficerChunk: Don't you have something healthier?", true)]
+	[InlineData("MainStreet", "Juliette", "TopHat", "MrD", "MrD: That top hat looks perfect for a billionaire but your face doesn't fit.", true)]
+	[InlineData("Pawnshop", "MissWebster", "Watch", "MissWebster", "MissWebster: This watch is not golden and it's pretty ugly.", true)]
+	[InlineData("Bailbonds", "Killpatrick", "CdRom", "Killpatrick", "Killpatrick: Oh! You can keep all Carlton's stuff. I'm sure he would be happy you have them.", true)]
+	[InlineData("Beach", "None", "BloodBag", "Jules", "Jules", true)]
+	[InlineData("SuitesMercurius", "Painkillers", "Painkillers", "Mercurius", "Mercurius: Ahh... I feel much better already! You're a lifesaver!", false)]
+	[InlineData("SuitesMercurius", "Astrolite", "MoneyBag", "Mercurius", "Mercurius: I won't forget about that. I owe you big.", false)]
+	[InlineData("Hospital", "None", "IntoxicatedBirthdayCake", "Receptionist", "Receptionist: Oh! I think... I'm gonna be... sick...", false)]
+	[InlineData("Pawnshop", "DrugTrip", "JarOfWeed", "Trip", "Trip: Lemme see what I have to offer. Here! You can have this!", false)]
+	[InlineData("BeachHouseExterior", "None", "BaseballBat", "Kev", "Kev: I'll let you in.", false)]
+	public void CharactersTakeTheItemsTheyWantAndRefuseTheOthers(string room, string quest, string item, string character, string said, bool kept)
+	{
+		Play play = In(room);
+		if (quest != "None")
+			Globals.AddQuest(System.Enum.Parse<Quests>(quest));
+		Play.E.GetInventory(item).Add();
+		List<string> given = play.Type("use " + item, "use " + character);
+		Assert.Contains(given, line => line == said || line.StartsWith("Chloe: ") && line.Contains(" " + said));
+		Assert.Equal(kept, Play.E.GetInventory(item).Owned);
+	}
+
+	[Fact]
+	public void BothOfficersHappyLiftThePoliceLine()
+	{
+		Play play = In("ApartmentsHallway");
+		Globals.AddQuest(Quests.PoliceOfficers);
+		Globals.AddQuest(Quests.Tess);
+		I.CoffeeThermos.Add();
+		I.BoxOfDonutsLight.Add();
+		play.Type("use CoffeeThermos", "use OfficerCarter");
+		Assert.True(R.ApartmentsHallway.GetProp("PoliceLine").Visible);
+		play.Type("use BoxOfDonutsLight", "use OfficerChunk");
+		Assert.False(R.ApartmentsHallway.GetProp("PoliceLine").Visible);
+		Assert.True(((Hotspot)R.ApartmentsHallway.GetHotspot("DoorApartment102")).Clickable);
+		Assert.True(Globals.IsQuestComplete(Quests.PoliceOfficers));
+	}
+
+	[Fact]
+	public void TripPaysWithHisTopHatOnceMissWebsterHasLeft()
+	{
+		Play play = In("Pawnshop");
+		List<string> oldLady = play.Type("use MissWebster", "3", "use Trip", "2", "3");
+		Assert.Contains("Trip: Can you make the old geezer leave? I'll give you my best product if you get rid of her.", oldLady);
+		Assert.True(Globals.HasQuest(Quests.MissWebster));
+		Assert.Contains("MissWebster: Can't hear you, darling!", play.Type("use MissWebster", "3"));
+		play.Type("4");
+		I.IntoxicatedBirthdayCake.Add();
+		Assert.Contains("MissWebster: Oh my! I must go to the toilet! Now!", play.Type("use IntoxicatedBirthdayCake", "use MissWebster"));
+		List<string> paid = play.Type("use Trip", "3");
+		Assert.Contains("Trip: A promise, a promise. Lemme see... here's my best product.", paid);
+		Assert.True(I.TopHat.Owned);
+		Assert.True(Globals.IsQuestComplete(Quests.MissWebster));
+	}
+
+	[Fact]
+	public void TripGivesScissorsOnceSeenAndAQuestOnceBored()
+	{
+		Play play = In("Pawnshop");
+		play.Type("use Trip", "3", "use BigScissors");
+		List<string> again = play.Type("use Trip");
+		Assert.Contains("Trip: Hey. Thanks for coming back. Waddaya need?", again);
+		Assert.Contains("  2. Gimme these big scissors.", again);
+		play.Type("2");
+		Assert.True(I.BigScissors.Owned);
+		Assert.False(R.Pawnshop.GetProp("BigScissors").Visible);
+		Assert.Null(Play.E.GetCurrentDialog());
+		List<string> bored = play.Type("use Trip", "2", "2");
+		Assert.Contains("Trip: I was thinking of another kind of cigarettes. You know, something more... happy.", bored);
+		Assert.True(Globals.HasQuest(Quests.DrugTrip));
+	}
 }
