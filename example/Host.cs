@@ -109,6 +109,8 @@ public class Host
 		QuestScript script = E.FindScript("Room", room.ScriptName);
 		bool hotspotHandled = E.HasMethod(script, "OnInteractHotspot" + name) || E.HasMethod(script, "OnLookAtHotspot" + name) || E.HasMethod(script, "OnUseInvHotspot" + name);
 		bool propHandled = E.HasMethod(script, "OnInteractProp" + name) || E.HasMethod(script, "OnLookAtProp" + name) || E.HasMethod(script, "OnUseInvProp" + name);
+		if (hotspotHandled)
+			room.GetHotspot(name);
 		bool hotspotOn = !room.Hotspots.TryGetValue(name, out Hotspot hotspot) || (hotspot.Enabled && hotspot.Clickable);
 		bool propOn = !room.Props.TryGetValue(name, out Prop prop) || (prop.Visible && prop.Clickable);
 		if (hotspotHandled && hotspotOn)

@@ -21,6 +21,8 @@ namespace PowerTools.Quest
 		public readonly Dictionary<string, string> Cursors = new Dictionary<string, string>();
 		public readonly List<string> VisibleGuis = new List<string>();
 		public readonly List<OptionData> Options = new List<OptionData>();
+		/// How a room's scene starts its hotspots ("off": disabled, "unclickable") and props ("hidden"), by "Room.Name".
+		public readonly Dictionary<string, string> StartStates = new Dictionary<string, string>();
 
 		public static GameData Load()
 		{
@@ -41,6 +43,8 @@ namespace PowerTools.Quest
 						case "character": data.CharacterRooms[field[1]] = field[2]; break;
 						case "cursor": data.Cursors[field[1] + "." + field[2]] = field[3]; break;
 						case "option": data.Options.Add(new OptionData { Dialog = field[1], Id = field[2], On = field[3] == "on", Text = field[4] }); break;
+						case "hotspot":
+						case "prop": data.StartStates[field[1] + "." + field[2]] = field[3]; break;
 					}
 				}
 			}
@@ -51,6 +55,12 @@ namespace PowerTools.Quest
 		{
 			Cursors.TryGetValue(room + "." + hotspot, out string cursor);
 			return cursor ?? "Use";
+		}
+
+		public string StartState(string room, string name)
+		{
+			StartStates.TryGetValue(room + "." + name, out string state);
+			return state;
 		}
 	}
 }

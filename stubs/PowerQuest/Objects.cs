@@ -1,5 +1,6 @@
 // Stand-in for the PowerQuest adventure engine (PowerTools.Quest): its rooms, characters, hotspots, props and items.
-// There are no scenes: an object is made on first use, visible, enabled and clickable, at (0,0), described by its script name.
+// There are no scenes: an object is made on first use, visible, enabled and clickable (or as GameData.txt says its scene starts it),
+// at (0,0), described by its script name.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -234,7 +235,7 @@ namespace PowerTools.Quest
 		public IProp GetProp(string name)
 		{
 			if (!Props.TryGetValue(name, out Prop prop))
-				Props[name] = prop = new Prop(name);
+				Props[name] = prop = new Prop(name) { Visible = E.Data.StartState(ScriptName, name) != "hidden" };
 			return prop;
 		}
 
@@ -244,6 +245,8 @@ namespace PowerTools.Quest
 			{
 				Hotspots[name] = hotspot = new Hotspot(name);
 				hotspot.Cursor = E.Data.HotspotCursor(ScriptName, name);
+				hotspot.Enabled = E.Data.StartState(ScriptName, name) != "off";
+				hotspot.Clickable = E.Data.StartState(ScriptName, name) != "unclickable";
 			}
 			return hotspot;
 		}
