@@ -1,0 +1,64 @@
+using System.Collections.Generic;
+using PowerScript;
+using Xunit;
+
+/// Jobs 76 and 77: looking at items and combining them in the inventory bar.
+public class ItemTests
+{
+	static readonly string[] UnhandledCombineLines = { "I can't use these two things together.", "Nope.", "This doesn't make any sense.", "Forget it." };
+
+	[Fact]
+	public void LookingAtAnItemSaysItsLineOrAnUnhandledOne()
+	{
+		Play play = Play.As("Jess");
+		I.Watch.Add();
+		I.Astrolite.Add();
+		Assert.Contains("Jess: A cheap watch that's not fooling anyone.", play.Type("look Watch"));
+		List<string> astrolite = play.Type("look Astrolite");
+		Assert.Contains("Analytics event UnhandledLook Hotspot=Astrolite, Room=Apartment101", astrolite);
+		Assert.Contains(astrolite, line => System.Array.Exists(new[] { "Nothing of interest.", "Nothing.", "Nah.", "Never mind." }, said => line == "Jess: " + said));
+		Assert.Null(I.Active);
+	}
+
+	[Theory]
+	[InlineData("Watch", "BucketOfYellowPaint", "GoldenWatch", "I'm pretty sure nobody will tell the difference.")]
+	[InlineData("PiggyBank", "Hammer", "TinyKey", "Time to break this piggy open!")]
+	[InlineData("IncognitoGlasses", "TopHat", "BillionaireDisguise", "Improvisation at its finest.")]
+	[InlineData("TopHat", "IncognitoGlasses", "BillionaireDisguise", "Improvisation at its finest.")]
+	[InlineData("LightYogurt", "HairDryer", "LightLabel", "Improvisation at its finest.")]
+	[InlineData("OldBible", "DiabolicPropaganda", "OldDiabolicalBible", "That should do the trick.")]
+	[InlineData("Toolbox", "ToolboxKey", "Screwdriver", "The key fits in the toolbox.")]
+	[InlineData("LightLabel", "BoxOfDonuts", "BoxOfDonutsLight", "I'm pretty sure nobody will tell the difference.")]
+	[InlineData("PlasticTube", "Funnel", "PlasticTubeWithFunnel", "A perfect match!")]
+	[InlineData("Laxatives", "BirthdayCake", "IntoxicatedBirthdayCake", null)]
+	public void CombiningTwoItemsMakesTheThird(string clicked, string held, string made, string said)
+	{
+		Play play = Play.As("Jess");
+		Play.E.GetInventory(clicked).Add();
+		Play.E.GetInventory(held).Add();
+		List<string> lines = play.Type("use " + held, "use " + clicked);
+		if (said != null)
+			Assert.Contains("Jess: " + said, lines);
+		Assert.Contains("(item gained: " + made + ")", lines);
+		Assert.False(Play.E.GetInventory(clicked).Owned || Play.E.GetInventory(held).Owned);
+		Assert.True(Play.E.GetInventory(made).Owned);
+		Assert.Null(I.Active);
+		Assert.DoesNotContain(lines, line => line.StartsWith("Analytics event UnhandledCombine"));
+	}
+
+	[Theory]
+	[InlineData("Watch", "Knife")]
+	[InlineData("BucketOfYellowPaint", "Watch")]
+	[InlineData("Knife", "Watch")]
+	public void AnItemOnAnItemThatDoesNotConsumeTheClickGetsAnUnhandledLine(string clicked, string held)
+	{
+		Play play = Play.As("Jess");
+		Play.E.GetInventory(clicked).Add();
+		Play.E.GetInventory(held).Add();
+		List<string> lines = play.Type("use " + held, "use " + clicked);
+		Assert.Contains("Analytics event UnhandledCombine UnhandledCombine_Items=" + clicked + "-" + held, lines);
+		Assert.Contains(lines, line => System.Array.Exists(UnhandledCombineLines, said => line == "Jess: " + said));
+		Assert.True(Play.E.GetInventory(clicked).Owned && Play.E.GetInventory(held).Owned);
+		Assert.Same(Play.E.GetInventory(held), I.Active);
+	}
+}
