@@ -69,7 +69,7 @@ public class HackAndNosferatuTests
 		Assert.Equal(new[] { "  1. Try a random password.", "  2. Turn off the laptop." }, Offered(play.Type("use Laptop")));
 		play.Type("2", "use Cabinet");
 		Assert.Equal("  1. Try a password from the Sherlock Holmes books.", Offered(play.Type("use Laptop"))[0]);
-		play.Type("3", "use CarltonDiary");
+		play.Type("3", "use Minibar", "use CarltonDiary");
 		List<string> both = play.Type("use Laptop");
 		Assert.Equal("  3. Try Sherlock Holmes and 65 together.", Offered(both)[2]);
 		Assert.Contains("Jess: Here's the code to open the safe.", play.Type("3", "1"));
