@@ -112,7 +112,7 @@ public class Host
 		if (hotspotHandled)
 			room.GetHotspot(name);
 		bool hotspotOn = !room.Hotspots.TryGetValue(name, out Hotspot hotspot) || (hotspot.Enabled && hotspot.Clickable);
-		bool propOn = !room.Props.TryGetValue(name, out Prop prop) || (prop.Visible && prop.Clickable);
+		bool propOn = !room.Props.TryGetValue(name, out Prop prop) || prop.Visible;
 		if (hotspotHandled && hotspotOn)
 			return room.GetHotspot(name);
 		if (propHandled && propOn)

@@ -104,7 +104,5 @@ namespace PowerTools.Quest
 				return control.Visible;
 			return E.HasMethod(E.FindScript("Gui", ScriptName), "OnClick" + name);
 		}
-
-		public T GetScript<T>() where T : QuestScript { return E.GetScript<T>("Gui", ScriptName); }
 	}
 }

@@ -58,7 +58,6 @@ namespace PowerTools.Quest
 	public interface IProp : IQuestClickable
 	{
 		bool Visible { get; set; }
-		bool Clickable { get; set; }
 		Vector2 Position { get; set; }
 		void SetPosition(float x, float y);
 		Coroutine MoveTo(float x, float y, float speed, eEaseCurve curve = eEaseCurve.None);
@@ -81,7 +80,6 @@ namespace PowerTools.Quest
 		bool EverCollected { get; }
 		void Add(int quantity = 1);
 		void Remove(int quantity = 1);
-		T GetScript<T>() where T : QuestScript;
 	}
 
 	public interface IRoom
@@ -134,7 +132,6 @@ namespace PowerTools.Quest
 		void Hide();
 		MonoBehaviour Instance { get; }
 		IGuiControl GetControl(string name);
-		T GetScript<T>() where T : QuestScript;
 	}
 
 	public interface IGuiControl : IQuestClickable

@@ -52,7 +52,6 @@ namespace PowerTools.Quest
 		public string RoomName;
 		public string LastRoomName;
 		public string ActiveInventoryName;
-		public eFace Facing = eFace.Down;
 
 		public Character(string name) : base(name) { }
 
@@ -102,17 +101,16 @@ namespace PowerTools.Quest
 		public Coroutine WalkTo(IQuestClickable clickable) { return WalkTo(E.GetPosition(clickable)); }
 		public void WalkToBG(Vector2 position, bool immediate = false, eFace thenFace = eFace.None) { WalkTo(position); }
 		public Coroutine Face(IQuestClickable clickable) { return E.Done; }
-		public Coroutine FaceDown(bool immediate = false) { Facing = eFace.Down; return E.Done; }
-		public Coroutine FaceUp(bool immediate = false) { Facing = eFace.Up; return E.Done; }
-		public Coroutine FaceLeft(bool immediate = false) { Facing = eFace.Left; return E.Done; }
-		public Coroutine FaceRight(bool immediate = false) { Facing = eFace.Right; return E.Done; }
+		public Coroutine FaceDown(bool immediate = false) { return E.Done; }
+		public Coroutine FaceUp(bool immediate = false) { return E.Done; }
+		public Coroutine FaceLeft(bool immediate = false) { return E.Done; }
+		public Coroutine FaceRight(bool immediate = false) { return E.Done; }
 	}
 
 	public class Prop : Clickable, IProp
 	{
 		public override eQuestClickableType ClickableType { get { return eQuestClickableType.Prop; } }
 		public bool Visible { get; set; } = true;
-		public bool Clickable { get; set; } = true;
 		public Vector2 Position { get; set; }
 		public int UseCount { get; set; }
 
@@ -191,8 +189,6 @@ namespace PowerTools.Quest
 				Active = false;
 			E.Print("(item lost: " + Description + ")");
 		}
-
-		public T GetScript<T>() where T : QuestScript { return E.GetScript<T>("Inventory", ScriptName); }
 	}
 
 	public class Room : IRoom

@@ -134,8 +134,6 @@ namespace PowerTools.Quest
 
 		public T GetScript<T>(string kind, string name) where T : QuestScript { return FindScript(kind, name) as T; }
 
-		public IEnumerable<KeyValuePair<string, QuestScript>> Scripts { get { return m_scripts; } }
-
 		static MethodInfo FindMethod(object script, string method)
 		{
 			return script?.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
@@ -426,11 +424,9 @@ namespace PowerTools.Quest
 			AfterAction();
 		}
 
-		public Dictionary<string, Room> Rooms { get { return m_rooms; } }
 		public Dictionary<string, Character> Characters { get { return m_characters; } }
 		public Dictionary<string, Inventory> Items { get { return m_inventory; } }
 		public Dictionary<string, Gui> Guis { get { return m_guis; } }
-		public bool InCutscene { get { return m_cutscene; } }
 
 		public void PrintGui(Gui gui)
 		{
