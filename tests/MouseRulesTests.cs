@@ -12,13 +12,6 @@ public class MouseRulesTests
 	static readonly string[] UnhandledItemLines = { "I can't use that.", "Doesn't make any sense.", "It's not gonna work.", "Forget it." };
 	static readonly string[] UnhandledCombineLines = { "I can't use these two things together.", "Nope.", "This doesn't make any sense.", "Forget it." };
 
-	/// Gives the item unless it is owned already (the inventory bar's icons may be owned from the start).
-	public static void Own(IInventory item)
-	{
-		if (!item.Owned)
-			item.Add();
-	}
-
 	static string WalkingTowards()
 	{
 		return (string)typeof(GlobalScript).GetField("playerIsWalkingTowards", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(Play.Globals);
@@ -63,10 +56,10 @@ public class MouseRulesTests
 	public void TheInventoryBarsIconsAndSkinItems()
 	{
 		Play play = Play.As("Chloe");
-		Own(I.QuestJournal);
-		Own(I.Hints);
-		Own(I.Feedback);
-		Own(I.SaveLoad);
+		Play.Own(I.QuestJournal);
+		Play.Own(I.Hints);
+		Play.Own(I.Feedback);
+		Play.Own(I.SaveLoad);
 		Assert.Contains("[QuestJournal shown]", play.Type("use QuestJournal"));
 		Assert.Contains("[QuestJournal hidden]", play.Type("use QuestJournal"));
 		Assert.Contains("[Hints shown]", play.Type("use Hints"));
@@ -110,7 +103,7 @@ public class MouseRulesTests
 	{
 		Play play = Play.As("Ash");
 		R.MainStreet.Active = true;
-		Own(Play.E.GetInventory(book));
+		Play.Own(Play.E.GetInventory(book));
 		Assert.Contains("Ash: " + line, play.Type("use " + book));
 		Assert.True((bool)typeof(GlobalScript).GetField(flag).GetValue(Play.Globals));
 		Assert.False(Play.E.GetInventory(book).Owned);
@@ -127,7 +120,7 @@ public class MouseRulesTests
 		Play play = Play.As(character);
 		bool known = (bool)typeof(GlobalScript).GetField(flag).GetValue(Play.Globals);
 		Play.E.GetRoom(room).Active = true;
-		Own(Play.E.GetInventory(book));
+		Play.Own(Play.E.GetInventory(book));
 		Assert.Empty(play.Type("use " + book));
 		Assert.True(Play.E.GetInventory(book).Active);
 		Assert.Equal(known, (bool)typeof(GlobalScript).GetField(flag).GetValue(Play.Globals));
@@ -138,7 +131,7 @@ public class MouseRulesTests
 	{
 		Play play = Play.As("Chloe");
 		R.Diner.Active = true;
-		Own(I.Glue);
+		Play.Own(I.Glue);
 		List<string> printed = play.Type("use Glue", "use Doris");
 		string[] lines = { "I can't give that to Doris.", "I don't think Doris needs that.", "I'm not sure why Doris might need that.", "Forget it. I'm not giving that to Doris." };
 		AssertUnhandled(printed, lines, "UnhandledInv Inv=Doris-Glue, Room=Diner");
@@ -171,7 +164,7 @@ public class MouseRulesTests
 		int seed = 3;
 		Play play = Play.As("Chloe");
 		R.ApartmentsHallway.Active = true;
-		Own(I.Glue);
+		Play.Own(I.Glue);
 		UnityEngine.Random.Source = new System.Random(seed);
 		int pick = new System.Random(seed).Next(0, 4);
 		List<string> printed = play.Type("use Glue", "use Plant");
@@ -183,7 +176,7 @@ public class MouseRulesTests
 	{
 		Play play = Play.As("Chloe");
 		play.Type("use Watch");
-		Own(I.BucketOfYellowPaint);
+		Play.Own(I.BucketOfYellowPaint);
 		List<string> printed = play.Type("use BucketOfYellowPaint", "use Watch");
 		Assert.Contains("Chloe: I'm pretty sure nobody will tell the difference.", printed);
 		Assert.Contains("(item gained: GoldenWatch)", printed);

@@ -35,4 +35,25 @@ public class Play
 		play.Type("use NewGame", "use " + character, "click", "click");
 		return play;
 	}
+
+	/// A new game as CHARACTER, moved to ROOM.
+	public static Play At(string character, string room)
+	{
+		Play play = As(character);
+		E.GetRoom(room).Active = true;
+		return play;
+	}
+
+	/// The options offered among the lines, as the player reads them.
+	public static List<string> Offered(List<string> lines)
+	{
+		return lines.FindAll(line => line.StartsWith("  ") && char.IsDigit(line[2]));
+	}
+
+	/// Gives the item unless it is owned already (the inventory bar's icons are owned from the start).
+	public static void Own(IInventory item)
+	{
+		if (!item.Owned)
+			item.Add();
+	}
 }

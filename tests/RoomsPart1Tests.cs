@@ -6,8 +6,6 @@ using Xunit;
 /// Jobs 15-25: the hotspots, items used on them, exits and enter callbacks of Apartment101 ... BeachHouseInterior.
 public class RoomsPart1Tests
 {
-	static void Own(IInventory item) { MouseRulesTests.Own(item); }
-
 	[Fact]
 	public void Apartment101()
 	{
@@ -27,9 +25,9 @@ public class RoomsPart1Tests
 	{
 		Play play = Play.As("Chloe");
 		play.Type("use Note", "use Door");
-		Own(I.Crowbar);
+		Play.Own(I.Crowbar);
 		Assert.Contains("(item gained: Toolbox)", play.Type("use Crowbar", "use LooseStep"));
-		Own(I.Shovel);
+		Play.Own(I.Shovel);
 		Assert.Contains("(item gained: ToolboxKey)", play.Type("use Shovel", "use Plant"));
 		Assert.Equal("There is no DoorApartment102 to click here.", play.Type("use DoorApartment102")[0]);
 		Assert.Contains("== MainStreet ==", play.Type("use DoorMainStreet"));
@@ -47,9 +45,9 @@ public class RoomsPart1Tests
 		Assert.Equal("There is no EmptyCanOfGas to click here.", play.Type("use EmptyCanOfGas")[0]);
 		Assert.Contains("(item gained: CanOfGasEmpty)", play.Type("use KitchenCabinet", "use EmptyCanOfGas"));
 		Assert.Contains("Chloe: It's locked.", play.Type("use BottomDrawer"));
-		Own(I.TinyKey);
+		Play.Own(I.TinyKey);
 		Assert.Contains("(item gained: MariansDiary)", play.Type("use TinyKey", "use BottomDrawer"));
-		Own(I.Crowbar);
+		Play.Own(I.Crowbar);
 		Assert.Contains("(item gained: PiggyBank)", play.Type("use Crowbar", "use LoosePlank"));
 		Assert.Contains("== ApartmentsHallway ==", play.Type("use Door"));
 	}
@@ -61,11 +59,11 @@ public class RoomsPart1Tests
 		R.MainStreet.Active = true;
 		Assert.Contains("Dog: BARK! BARK! BARK!", play.Type("use ClosedDoorSuites"));
 		Assert.Equal("There is no DoorSuites to click here.", play.Type("use DoorSuites")[0]);
-		Own(I.Wrench);
+		Play.Own(I.Wrench);
 		Assert.Contains("Ash: Maybe I could call the Plumber Bros to fix this fire hydrant, but first I'll need to find a phone.", play.Type("use Wrench", "use FireHydrant"));
-		Own(I.BigScissors);
+		Play.Own(I.BigScissors);
 		Assert.Contains("Ash: Hey Doggie! You're free!", play.Type("right", "use BigScissors", "use Leash"));
-		Own(I.Steak);
+		Play.Own(I.Steak);
 		Assert.Contains("Ash: Here doggie! Have some yummy steak!", play.Type("use Steak", "use Dog"));
 		Assert.Contains("== SuitesHallway ==", play.Type("use DoorSuites"));
 		R.MainStreet.Active = true;
@@ -86,7 +84,7 @@ public class RoomsPart1Tests
 		Assert.Contains("== Silo ==", play.Type("use DoorSilo"));
 		R.SecondStreet.Active = true;
 		R.SecondStreet.GetHotspot("PosterSpot").Enable();
-		Own(I.SatanicPosters);
+		Play.Own(I.SatanicPosters);
 		Assert.Contains("Chloe: I need something sticky to stick the poster here.", play.Type("use SatanicPosters", "use PosterSpot"));
 		Assert.Contains("== Bailbonds ==", play.Type("right", "use DoorBailbonds"));
 	}
@@ -98,7 +96,7 @@ public class RoomsPart1Tests
 		R.MainStreet.Active = true;
 		play.Type("use DoorPawnshop");
 		Assert.Contains("Chloe: This clock is ticking very very slowly.", play.Type("use Clock"));
-		Own(I.TvRemote);
+		Play.Own(I.TvRemote);
 		Assert.Contains("Chloe: This old TV is broken. No need to use the remote here.", play.Type("use TvRemote", "use OldTv"));
 		Assert.Contains("== MainStreet ==", play.Type("right", "use Door"));
 	}
@@ -109,10 +107,10 @@ public class RoomsPart1Tests
 		Play play = Play.As("Chloe");
 		R.Diner.Active = true;
 		Assert.Contains("Doris: Hey! Get your hands off the tip jar!", play.Type("use TipJar"));
-		Own(I.SkillSteal);
+		Play.Own(I.SkillSteal);
 		Assert.Contains("(item gained: TipJar)", play.Type("use SkillSteal", "use TipJar"));
 		Assert.Contains("Chloe: Here we go. A coin goes into the phone.", play.Type("use TipJar", "use PublicPhone"));
-		Own(I.PlumberBrosFlyer);
+		Play.Own(I.PlumberBrosFlyer);
 		Assert.Contains("Chloe: Aha. Right away, perfect.", play.Type("use PlumberBrosFlyer", "use PublicPhone"));
 		Assert.False(I.TipJar.Owned);
 		Assert.Contains("== SecondStreet ==", play.Type("use Door"));
@@ -128,9 +126,9 @@ public class RoomsPart1Tests
 		Assert.Equal("There is no Steak to click here.", play.Type("use Steak")[0]);
 		Assert.Contains("(item gained: Steak)", play.Type("use Fridge", "use Steak"));
 		Assert.Contains("Chloe: Nah, I'm not interested in that.", play.Type("use Vodka"));
-		Own(I.CoffeeThermosEmpty);
+		Play.Own(I.CoffeeThermosEmpty);
 		Assert.Contains("(item gained: CoffeeThermos)", play.Type("use CoffeeThermosEmpty", "use CoffeeMachine"));
-		Own(I.SkillHack);
+		Play.Own(I.SkillHack);
 		play.Type("use SkillHack", "use Pc");
 		Assert.True(R.Bailbonds.GetProp("PcScreen").Visible);
 		Assert.Null(I.Active);
@@ -146,7 +144,7 @@ public class RoomsPart1Tests
 		Play.Globals.AddQuest(GlobalScript.Quests.Astrolite);
 		R.Beach.Active = true;
 		Assert.True(Play.Globals.HasQuest(GlobalScript.Quests.Astrolite_1));
-		Own(I.Shovel);
+		Play.Own(I.Shovel);
 		Assert.Contains("(item gained: SurferKeys)", play.Type("use Shovel", "use Sand"));
 		Assert.Contains("Chloe: The metal gate is locked. I can't go any further.", play.Type("use MetalGate"));
 		Assert.Contains("== BeachHouseExterior ==", play.Type("use DoorBeachHouse"));
@@ -164,11 +162,11 @@ public class RoomsPart1Tests
 		Assert.Contains("Kev: I can see your intentions from here.", play.Type("use BaseballBat"));
 		Assert.Contains("Kev: What the hell...?", play.Type("use Bush", "use PowerSwitch"));
 		Assert.Contains("(item gained: BaseballBat)", play.Type("use BaseballBat"));
-		Own(I.PlasticTubeWithFunnel);
+		Play.Own(I.PlasticTubeWithFunnel);
 		Assert.Contains("Chloe: Not a bad idea. But first, I need to place some kind of container for the gas.", play.Type("use PlasticTubeWithFunnel", "use GasDeposit"));
-		Own(I.CanOfGasEmpty);
+		Play.Own(I.CanOfGasEmpty);
 		Assert.Contains("(item gained: CanOfGas)", play.Type("right", "use CanOfGasEmpty", "use GasDeposit", "use PlasticTubeWithFunnel", "use GasDeposit"));
-		Own(I.SurferKeys);
+		Play.Own(I.SurferKeys);
 		Assert.Contains("(item gained: Crowbar)", play.Type("use SurferKeys", "use VanDoor", "use Crowbar"));
 		Assert.Equal("There is no DoorBeachHouse to click here.", play.Type("use DoorBeachHouse")[0]);
 		Assert.Contains("== BeachHouseInterior ==", play.Type("use Crowbar", "use Fence", "use DoorBeachHouse"));
@@ -180,17 +178,17 @@ public class RoomsPart1Tests
 		Play play = Play.As("Chloe");
 		R.BeachHouseInterior.Active = true;
 		Assert.Equal("There is no Vent to click here.", play.Type("use Vent")[0]);
-		Own(I.DirtyKarateBelt);
-		Own(I.WashingDetergent);
+		Play.Own(I.DirtyKarateBelt);
+		Play.Own(I.WashingDetergent);
 		play.Type("use DirtyKarateBelt", "use WashingMachine", "use WashingDetergent", "use WashingMachine");
 		Assert.Contains("Chloe: It's ready to go. Let's turn it on.", play.Type("use WashingMachine"));
 		Assert.Contains("(item gained: KarateBelt)", play.Type("use WashingMachine"));
-		Own(I.Screwdriver);
+		Play.Own(I.Screwdriver);
 		Assert.Contains("Chloe: It's showtime!", play.Type("use Screwdriver", "use Vent"));
 		Assert.Contains("(item gained: MoneyBag)", play.Type("right", "use MoneyBag"));
-		Own(I.SkillLockpick);
+		Play.Own(I.SkillLockpick);
 		Assert.Contains("(item gained: DiamondRing)", play.Type("use SkillLockpick", "use Safe"));
-		Own(I.BrokenTvRemote);
+		Play.Own(I.BrokenTvRemote);
 		Assert.Contains("(item gained: TvRemote)", play.Type("use BrokenTvRemote", "use TvRemote"));
 		Assert.Contains("== BeachHouseExterior ==", play.Type("use Door"));
 	}
@@ -232,7 +230,7 @@ public class RoomsPart1Tests
 	{
 		Play play = Play.As("Chloe");
 		R.MainStreet.Active = true;
-		Own(I.BigScissors);
+		Play.Own(I.BigScissors);
 		play.Type("use BigScissors", "use Leash");
 		R.MainStreet.GetScript<RoomMainStreet>().IsTaxi = true;
 		R.ApartmentsHallway.Active = true;

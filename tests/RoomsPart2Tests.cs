@@ -7,20 +7,12 @@ using static GlobalScript;
 /// Jobs 26-36: the rooms from Parking to SuitesCarlton, their hotspots, the items used on them, exits and enter callbacks.
 public class RoomsPart2Tests
 {
-	/// A new game as the character (Jess, the lockpicker, by default), moved into the room.
-	static Play In(string room, string character = "Jess")
-	{
-		Play play = Play.As(character);
-		Play.E.GetRoom(room).Active = true;
-		return play;
-	}
-
 	static int TimesShown(IDialogTree dialog) { return ((DialogTree)dialog).TimesShown; }
 
 	[Fact]
 	public void Parking()
 	{
-		Play play = In("Parking");
+		Play play = Play.At("Jess", "Parking");
 		Assert.Contains("Jess: A blue car.", play.Type("use BlueCar"));
 		Assert.Contains("(item gained: Broom)", play.Type("use SecurityBooth"));
 		Assert.Contains("(item gained: BucketOfYellowPaint)", play.Type("use BucketOfYellowPaint"));
@@ -43,7 +35,7 @@ public class RoomsPart2Tests
 	[Fact]
 	public void Silo()
 	{
-		Play play = In("Silo");
+		Play play = Play.At("Jess", "Silo");
 		Assert.Contains("Jess: A limited edition action figurine of the critically acclaimed 'Nuclear Wastelander'.", play.Type("use ActionFigure"));
 		List<string> pc = play.Type("use Pc");
 		Assert.Contains("Jess: A pretty impressive computer station.", pc);
@@ -56,7 +48,7 @@ public class RoomsPart2Tests
 	[Fact]
 	public void Hospital()
 	{
-		Play play = In("Hospital");
+		Play play = Play.At("Jess", "Hospital");
 		Assert.Contains("Jess: The hospital TV is broadcasting the news.", play.Type("use Tv"));
 		Assert.Contains("Receptionist: I'm sorry. You'll need a prescription for that.", play.Type("use Painkillers"));
 		Assert.Contains("Receptionist: I'm sorry. You'll have to wait your turn to enter the doctor's office.", play.Type("use DoorDoctor"));
@@ -76,7 +68,7 @@ public class RoomsPart2Tests
 	[Fact]
 	public void HospitalOffice()
 	{
-		Play play = In("HospitalOffice");
+		Play play = Play.At("Jess", "HospitalOffice");
 		Assert.Contains("Jess: A medical diploma. Impressive.", play.Type("use Diploma"));
 		Assert.Contains("Jess: A hospital bed.", play.Type("use HospitalBed"));
 		Assert.Contains("(item gained: Stethoscope)", play.Type("use Stethoscope"));
@@ -86,7 +78,7 @@ public class RoomsPart2Tests
 	[Fact]
 	public void MadhouseClub()
 	{
-		Play play = In("MadhouseClub");
+		Play play = Play.At("Jess", "MadhouseClub");
 		Assert.Contains("Jess: The people in the dance pit are having a blast.", play.Type("use DancePit"));
 		Assert.Contains("(item gained: SkillBookIntimidate)", play.Type("use Book"));
 		Assert.Contains("There is no PileOfCoins to click here.", play.Type("use PileOfCoins"));
@@ -107,7 +99,7 @@ public class RoomsPart2Tests
 	[Fact]
 	public void MadhouseOffice()
 	{
-		Play play = In("MadhouseOffice");
+		Play play = Play.At("Jess", "MadhouseOffice");
 		Assert.Contains("Juliette: Hey! Don't touch my laptop!", play.Type("use Laptop"));
 		Assert.Contains("Juliette: Hey! Don't touch my things!", play.Type("use DeskDrawer"));
 		Assert.Contains("Jess: A big painting of Juliette and Tess when they were just two little girls.", play.Type("use Painting"));
@@ -126,7 +118,7 @@ public class RoomsPart2Tests
 	[Fact]
 	public void ElevatorOpensOnceTheBarmanAllowsAndGoesToTheFloorItIsAt()
 	{
-		Play play = In("MadhouseClub");
+		Play play = Play.At("Jess", "MadhouseClub");
 		Assert.Contains("There is no ElevatorDoor to click here.", play.Type("use ElevatorDoor"));
 		R.MadhouseClub.GetHotspot("ElevatorDoor").Clickable = true;
 		Assert.Contains("== Elevator ==", play.Type("use ElevatorDoor"));
@@ -165,7 +157,7 @@ public class RoomsPart2Tests
 	[Fact]
 	public void SuitesHallway()
 	{
-		Play play = In("SuitesMercurius");
+		Play play = Play.At("Jess", "SuitesMercurius");
 		Assert.Contains("(sound: QuestUpdated)", play.Type("use Door"));
 		Assert.True(Play.Globals.HasQuest(Quests.FirstSteps_2));
 		Assert.Contains("Jess: Someone has left a fresh trail of blood on the floor.", play.Type("use BloodStains"));
@@ -178,7 +170,7 @@ public class RoomsPart2Tests
 	[Fact]
 	public void SuitesMercurius()
 	{
-		Play play = In("SuitesMercurius");
+		Play play = Play.At("Jess", "SuitesMercurius");
 		Assert.Contains("Jess: A phone. Out of order.", play.Type("use Phone"));
 		Assert.Contains("(item gained: SkillBookPersuasion)", play.Type("use Cabinet"));
 		Assert.Contains("Jess: Nah, I don't want that.", play.Type("use Vodka"));
@@ -190,7 +182,7 @@ public class RoomsPart2Tests
 	[Fact]
 	public void SuitesCarlton()
 	{
-		Play play = In("SuitesCarlton");
+		Play play = Play.At("Jess", "SuitesCarlton");
 		Assert.Contains("There is no Safe to click here.", play.Type("use Safe"));
 		Assert.Contains("Jess: The painting moves.", play.Type("use Painting"));
 		Assert.Contains("Jess: I don't know the code. I can't open it.", play.Type("use Safe"));
@@ -229,7 +221,7 @@ public class RoomsPart2Tests
 	[InlineData("SuitesCarlton", "Door", "SuitesHallway", "Right")]
 	public void EachExitLeadsToItsRoomAndIsAnExitForTheMouse(string room, string door, string destination, string cursor)
 	{
-		Play play = In(room);
+		Play play = Play.At("Jess", room);
 		Assert.Equal(cursor, Play.E.GetRoom(room).GetHotspot(door).Cursor);
 		Assert.Contains("== " + destination + " ==", play.Type("use " + door));
 		Assert.True(Play.E.GetRoom(destination).Current);
@@ -265,7 +257,7 @@ public class RoomsPart2Tests
 	[InlineData(new[] { Quests.Juliette_3, Quests.Tess_3, Quests.Dilemma_3, Quests.Dilemma_1, Quests.Dilemma_2 }, false, false, false)]
 	public void TheOfficeShowsJulietteTessOrBothByTheQuests(Quests[] quests, bool juliette, bool tess, bool both)
 	{
-		Play play = In("Elevator");
+		Play play = Play.At("Jess", "Elevator");
 		foreach (Quests quest in quests)
 			Play.Globals.AddQuest(quest);
 		play.Type("use Button", "use Door");

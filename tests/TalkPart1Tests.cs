@@ -6,36 +6,20 @@ using Xunit;
 /// Talking to the characters Alpha to JimmyJohnson (jobs 37-56) and the dialog rules their talks rest on.
 public class TalkPart1Tests
 {
-	/// A new game as CHARACTER, moved to ROOM.
-	public static Play At(string character, string room)
-	{
-		Play play = Play.As(character);
-		Play.E.GetRoom(room).Active = true;
-		return play;
-	}
-
-	/// The options offered among the lines, as the player reads them.
-	public static List<string> Offered(List<string> lines)
-	{
-		return lines.FindAll(line => line.StartsWith("  ") && char.IsDigit(line[2]));
-	}
-
-	static GlobalScript.Quests Quest(string name) { return System.Enum.Parse<GlobalScript.Quests>(name); }
-
 	[Fact]
 	public void AlphaExplainsTheTollAndTakesABribe()
 	{
-		Play play = At("Gianna", "Parking");
+		Play play = Play.At("Gianna", "Parking");
 		List<string> talk = play.Type("use Alpha");
 		Assert.Contains("Alpha: Where do you think you're going?", talk);
-		Assert.Equal(new[] { "  1. I'd like to go to the beach.", "  2. I'm going to the beach.", "  3. It's none of your freaking business." }, Offered(talk));
+		Assert.Equal(new[] { "  1. I'd like to go to the beach.", "  2. I'm going to the beach.", "  3. It's none of your freaking business." }, Play.Offered(talk));
 		List<string> toll = play.Type("1");
 		Assert.Contains("Gianna: I'd like to go to the beach.", toll);
 		Assert.Contains("Alpha: The parking garage has imposed a $200 toll on Santa Monicans who want to access the beach.", toll);
-		Assert.Equal("  1. Isn't 200 bucks a bit too much?", Offered(toll)[0]);
+		Assert.Equal("  1. Isn't 200 bucks a bit too much?", Play.Offered(toll)[0]);
 		play.Type("3", "use SkillBribe");
 		List<string> bribe = play.Type("use Alpha");
-		Assert.Equal("  1. Quid pro quo, my friend. Have a little tip. You deserve it.", Offered(bribe)[0]);
+		Assert.Equal("  1. Quid pro quo, my friend. Have a little tip. You deserve it.", Play.Offered(bribe)[0]);
 		Assert.Contains("Alpha: Now we're talking. Enjoy the beach!", play.Type("1"));
 		Assert.True(R.Parking.GetScript<RoomParking>().BeachIsOpen);
 		Assert.Null(D.Current);
@@ -44,28 +28,28 @@ public class TalkPart1Tests
 	[Fact]
 	public void BarmanGivesTheVampiresKissQuestAndTellsAboutTheClub()
 	{
-		Play play = At("Chloe", "MadhouseClub");
+		Play play = Play.At("Chloe", "MadhouseClub");
 		List<string> talk = play.Type("use Barman");
 		Assert.Contains("Barman: Whaddaya want?", talk);
-		Assert.Equal("  1. I'm looking for your boss.", Offered(talk)[0]);
+		Assert.Equal("  1. I'm looking for your boss.", Play.Offered(talk)[0]);
 		play.Type("1");
 		List<string> boss = play.Type("2");
 		Assert.Contains("Barman: Then I'll give you an audience with Tess.", boss);
 		Assert.True(Play.Globals.HasQuest(GlobalScript.Quests.Barman));
-		Assert.Equal(new[] { "  1. Let's talk about drinking.", "  2. Tell me more about the Madhouse Club.", "  3. Tell me about Santa Monica." }, Offered(boss).GetRange(0, 3));
+		Assert.Equal(new[] { "  1. Let's talk about drinking.", "  2. Tell me more about the Madhouse Club.", "  3. Tell me about Santa Monica." }, Play.Offered(boss).GetRange(0, 3));
 		Assert.Contains("Barman: The place was a small theatre before the boss turned it into a gothic golden egg hen.", play.Type("2"));
 	}
 
 	[Fact]
 	public void BernardThungAsksForTheCdRomAndTakesIt()
 	{
-		Play play = At("Chloe", "Silo");
+		Play play = Play.At("Chloe", "Silo");
 		Assert.Contains("BernardThung: Look who finally made it. Thought you'd never find me, huh?", play.Type("use BernardThung"));
 		Assert.True(Play.Globals.HasQuest(GlobalScript.Quests.BernardThung_3));
 		List<string> thung = play.Type("1");
-		Assert.Equal("  1. I need to go to that warehouse for Mercurius.", Offered(thung)[0]);
-		Assert.Equal("  1. Can you get me there?", Offered(play.Type("1"))[0]);
-		Assert.Equal("  1. You can trust me. I'll do it.", Offered(play.Type("1"))[0]);
+		Assert.Equal("  1. I need to go to that warehouse for Mercurius.", Play.Offered(thung)[0]);
+		Assert.Equal("  1. Can you get me there?", Play.Offered(play.Type("1"))[0]);
+		Assert.Equal("  1. You can trust me. I'll do it.", Play.Offered(play.Type("1"))[0]);
 		Assert.Contains("BernardThung: Excellent! Come back when you've found the CD-ROM.", play.Type("1"));
 		Assert.True(Play.Globals.HasQuest(GlobalScript.Quests.Data));
 		I.CdRom.Add();
@@ -78,11 +62,11 @@ public class TalkPart1Tests
 	[Fact]
 	public void BullockAsksForAWrenchAndGasAndIsHappyWithBoth()
 	{
-		Play play = At("Chloe", "Parking");
+		Play play = Play.At("Chloe", "Parking");
 		Assert.Contains("Bullock: Hey, you! Can you help me?", play.Type("use Bullock"));
 		List<string> help = play.Type("1");
 		Assert.Contains("Bullock: Also, I need some gas for the ride.", help);
-		Assert.Equal("  1. Why are you leaving Santa Monica?", Offered(help)[0]);
+		Assert.Equal("  1. Why are you leaving Santa Monica?", Play.Offered(help)[0]);
 		Assert.True(Play.Globals.HasQuest(GlobalScript.Quests.Bullock));
 		play.Type("4");
 		I.Wrench.Add();
@@ -96,11 +80,11 @@ public class TalkPart1Tests
 	[Fact]
 	public void ClaireAsksForHelpWithDennisAndThanksWhenItIsDone()
 	{
-		Play play = At("Chloe", "MainStreet");
+		Play play = Play.At("Chloe", "MainStreet");
 		Assert.Contains("Claire: Good night, honey. Looking for a date?", play.Type("use Claire"));
-		Assert.Equal("  2. Tell me about your work.", Offered(play.Type("2"))[1]);
-		Assert.Equal("  2. Tell me about your pimp.", Offered(play.Type("2"))[1]);
-		Assert.Equal("  2. Maybe I could help you with Dennis.", Offered(play.Type("2"))[1]);
+		Assert.Equal("  2. Tell me about your work.", Play.Offered(play.Type("2"))[1]);
+		Assert.Equal("  2. Tell me about your pimp.", Play.Offered(play.Type("2"))[1]);
+		Assert.Equal("  2. Maybe I could help you with Dennis.", Play.Offered(play.Type("2"))[1]);
 		Assert.Contains("Claire: Or break him a bone or two. Either way is fine to me.", play.Type("2"));
 		Assert.True(Play.Globals.HasQuest(GlobalScript.Quests.Claire));
 		play.Type("3");
@@ -114,22 +98,22 @@ public class TalkPart1Tests
 	[Fact]
 	public void CookLendsHisKnifeForSomeLettuce()
 	{
-		Play play = At("Chloe", "Diner");
+		Play play = Play.At("Chloe", "Diner");
 		Play.Globals.AddQuest(GlobalScript.Quests.Juliette);
 		Assert.Contains("Cook: O sole mio! What can I do for you?", play.Type("use Cook"));
 		play.Type("1", "1");
-		Assert.Equal("  1. I need to borrow a knife.", Offered(play.Type("1"))[0]);
-		Assert.Equal("  3. Maybe you can cut some lettuce instead.", Offered(play.Type("1"))[2]);
+		Assert.Equal("  1. I need to borrow a knife.", Play.Offered(play.Type("1"))[0]);
+		Assert.Equal("  3. Maybe you can cut some lettuce instead.", Play.Offered(play.Type("1"))[2]);
 		List<string> knife = play.Type("3");
 		Assert.Contains("(item gained: Knife)", knife);
-		Assert.Empty(Offered(knife));
+		Assert.Empty(Play.Offered(knife));
 		Assert.True(D.TalkToCook.GetOption("Knife").Used);
 	}
 
 	[Fact]
 	public void CooperWantsBooksAndReadsAllThree()
 	{
-		Play play = At("Chloe", "Beach");
+		Play play = Play.At("Chloe", "Beach");
 		Assert.Contains("Cooper: Aw man! Did you know we all have to live only by night?", play.Type("use Cooper"));
 		play.Type("1");
 		Assert.Contains("Cooper: Would you bring me something interesting to read? Maybe it's time to finish my philosophy studies.", play.Type("1"));
@@ -146,10 +130,10 @@ public class TalkPart1Tests
 	[Fact]
 	public void DennisSellsAstroliteAndLetsClaireGoAtTheSightOfABat()
 	{
-		Play play = At("Chloe", "BeachHouseInterior");
+		Play play = Play.At("Chloe", "BeachHouseInterior");
 		Assert.Contains("Dennis: Are we clear?", play.Type("use Dennis"));
-		Assert.Equal("  1. What do you have for sale?", Offered(play.Type("1"))[0]);
-		Assert.Equal("  1. I'm here for the Astrolite.", Offered(play.Type("1"))[0]);
+		Assert.Equal("  1. What do you have for sale?", Play.Offered(play.Type("1"))[0]);
+		Assert.Equal("  1. I'm here for the Astrolite.", Play.Offered(play.Type("1"))[0]);
 		R.BeachHouseInterior.GetHotspot("Astrolite").Clickable = false; // as the room has it until Dennis sells it
 		play.Type("1", "3");
 		Assert.True(((Hotspot)R.BeachHouseInterior.GetHotspot("Astrolite")).Clickable);
@@ -163,23 +147,23 @@ public class TalkPart1Tests
 	[Fact]
 	public void DetectiveLetsThePlayerHelpWithTheInvestigation()
 	{
-		Play play = At("Chloe", "Apartment102");
+		Play play = Play.At("Chloe", "Apartment102");
 		Assert.Contains("Detective: Hey! What do yo think you're doing here? This is a crime scene!", play.Type("use Detective"));
 		List<string> party = play.Type("1");
 		Assert.Contains("Detective: Quit the bullshit and join the freaking party.", party);
-		Assert.Equal("  2. What's the current state of the investigation?", Offered(party)[1]);
+		Assert.Equal("  2. What's the current state of the investigation?", Play.Offered(party)[1]);
 		List<string> state = play.Type("2");
-		Assert.Equal(new[] { "  1. What are you doing here?", "  2. Which clues?", "  3. What can I do to help?" }, Offered(state).GetRange(0, 3));
-		Assert.Equal("  3. Tell me about the victim.", Offered(play.Type("3"))[2]);
+		Assert.Equal(new[] { "  1. What are you doing here?", "  2. Which clues?", "  3. What can I do to help?" }, Play.Offered(state).GetRange(0, 3));
+		Assert.Equal("  3. Tell me about the victim.", Play.Offered(play.Type("3"))[2]);
 	}
 
 	[Fact]
 	public void DoctorPrescribesLaxativesToAVampire()
 	{
-		Play play = At("Chloe", "HospitalOffice");
+		Play play = Play.At("Chloe", "HospitalOffice");
 		Assert.Contains("Doctor: Hi, my name's doctor Smith.", play.Type("use Doctor"));
-		Assert.Equal("  4. My heart has stopped.", Offered(play.Type("1"))[3]);
-		Assert.Equal("  4. I might be a vampire, doc.", Offered(play.Type("4"))[3]);
+		Assert.Equal("  4. My heart has stopped.", Play.Offered(play.Type("1"))[3]);
+		Assert.Equal("  4. I might be a vampire, doc.", Play.Offered(play.Type("4"))[3]);
 		Assert.Contains("(item gained: Laxatives)", play.Type("4"));
 		Assert.Null(D.Current);
 		List<string> again = play.Type("use Doctor");
@@ -190,13 +174,13 @@ public class TalkPart1Tests
 	[Fact]
 	public void DogBarksAndRunsAwayForASteakOnceFree()
 	{
-		Play play = At("Cat", "MainStreet");
+		Play play = Play.At("Cat", "MainStreet");
 		List<string> bark = play.Type("use Dog");
 		Assert.Contains("Dog: BARK! BARK! BARK!", bark);
 		Assert.True(Play.Globals.HasQuest(GlobalScript.Quests.Dog));
-		Assert.Equal("  1. Hey doggy, gimme your paw.", Offered(bark)[0]);
+		Assert.Equal("  1. Hey doggy, gimme your paw.", Play.Offered(bark)[0]);
 		Assert.Contains("Cat: I understand, you can't move freely.", play.Type("1"));
-		Assert.Equal("  3. Goodbye, doggy!", Offered(play.Type("3", "use Dog"))[2]);
+		Assert.Equal("  3. Goodbye, doggy!", Play.Offered(play.Type("3", "use Dog"))[2]);
 		play.Type("3");
 		I.Steak.Add();
 		Assert.Contains("Cat: The leash is tightly tied to the dog. He won't go anywhere until it's free.", play.Type("use Steak", "use Dog"));
@@ -209,12 +193,12 @@ public class TalkPart1Tests
 	[Fact]
 	public void DoomsayerPreachesAndHandsOutAPamphlet()
 	{
-		Play play = At("Chloe", "SecondStreet");
+		Play play = Play.At("Chloe", "SecondStreet");
 		List<string> doom = play.Type("use Doomsayer");
 		Assert.Contains("Doomsayer: Every second takes us closer to final judgment before the Demon Father!", doom);
-		Assert.Equal("  1. What are you talking about?", Offered(doom)[0]);
-		Assert.Equal("  3. Do you really believe in the stuff that you're saying?", Offered(play.Type("1"))[2]);
-		Assert.Equal("  4. That sounds hideously reassuring. Give me a pamphlet.", Offered(play.Type("3"))[3]);
+		Assert.Equal("  1. What are you talking about?", Play.Offered(doom)[0]);
+		Assert.Equal("  3. Do you really believe in the stuff that you're saying?", Play.Offered(play.Type("1"))[2]);
+		Assert.Equal("  4. That sounds hideously reassuring. Give me a pamphlet.", Play.Offered(play.Type("3"))[3]);
 		Assert.Contains("(item gained: DiabolicPropaganda)", play.Type("4"));
 		Assert.True(D.TalkToDoomsayer.GetOption("Pamphlet").Used);
 	}
@@ -222,14 +206,14 @@ public class TalkPart1Tests
 	[Fact]
 	public void DorisGivesLillysThingsToTheOneLookingForHer()
 	{
-		Play play = At("Chloe", "Diner");
+		Play play = Play.At("Chloe", "Diner");
 		Play.Globals.AddQuest(GlobalScript.Quests.Elliot);
 		List<string> first = play.Type("use Doris");
 		Assert.Contains("Doris: What can I get you, honey?", first);
-		Assert.Equal(new[] { "  1. Do you run this place?", "  2. Tell me about Santa Monica." }, Offered(first).GetRange(0, 2));
+		Assert.Equal(new[] { "  1. Do you run this place?", "  2. Tell me about Santa Monica." }, Play.Offered(first).GetRange(0, 2));
 		List<string> again = play.Type("3", "use Doris");
-		Assert.Equal("  2. I'm looking for a girl called Lilly.", Offered(again)[1]);
-		Assert.Equal("  1. She was last seen here in one of your booths.", Offered(play.Type("2"))[0]);
+		Assert.Equal("  2. I'm looking for a girl called Lilly.", Play.Offered(again)[1]);
+		Assert.Equal("  1. She was last seen here in one of your booths.", Play.Offered(play.Type("2"))[0]);
 		List<string> stuff = play.Type("1");
 		Assert.Contains("(item gained: LilysCarKeys)", stuff);
 		Assert.Contains("(item gained: LilysPhoto)", stuff);
@@ -240,11 +224,11 @@ public class TalkPart1Tests
 	[Fact]
 	public void ElliotAsksToFindLillyAndThanksForHerThings()
 	{
-		Play play = At("Chloe", "Beach");
+		Play play = Play.At("Chloe", "Beach");
 		Assert.Contains("Elliot: I'm sorry, now it's not a good time for talking...", play.Type("use Elliot"));
-		Assert.Equal("  2. Why don't you go searching for her?", Offered(play.Type("2"))[1]);
-		Assert.Equal("  2. Maybe I can help you to find Lilly.", Offered(play.Type("2"))[1]);
-		Assert.Equal("  2. Tell me more about Lilly.", Offered(play.Type("2"))[1]);
+		Assert.Equal("  2. Why don't you go searching for her?", Play.Offered(play.Type("2"))[1]);
+		Assert.Equal("  2. Maybe I can help you to find Lilly.", Play.Offered(play.Type("2"))[1]);
+		Assert.Equal("  2. Tell me more about Lilly.", Play.Offered(play.Type("2"))[1]);
 		Assert.True(Play.Globals.HasQuest(GlobalScript.Quests.Elliot));
 		play.Type("3");
 		I.LilysPhoto.Add();
@@ -257,12 +241,12 @@ public class TalkPart1Tests
 	[Fact]
 	public void ExorcistTalksOnlyOnRosesQuestAndLeavesForTheDiabolicalBible()
 	{
-		Play play = At("Chloe", "Diner");
+		Play play = Play.At("Chloe", "Diner");
 		Assert.Contains("Chloe: I don't want to disturb the clientele.", play.Type("use Exorcist"));
 		Assert.Null(D.Current);
 		Play.Globals.AddQuest(GlobalScript.Quests.Rose);
 		Assert.Contains("Exorcist: Good evening, my child. My name is Joachim. How may I help you?", play.Type("use Exorcist"));
-		Assert.Equal("  1. I want to make a confession.", Offered(play.Type("1"))[0]);
+		Assert.Equal("  1. I want to make a confession.", Play.Offered(play.Type("1"))[0]);
 		Assert.True(Play.Globals.HasQuest(GlobalScript.Quests.Rose_1));
 		play.Type("4");
 		I.OldDiabolicalBible.Add();
@@ -274,13 +258,13 @@ public class TalkPart1Tests
 	[Fact]
 	public void GothGirlGivesASampleOfVampiresKiss()
 	{
-		Play play = At("Ash", "MadhouseClub");
+		Play play = Play.At("Ash", "MadhouseClub");
 		Play.Globals.AddQuest(GlobalScript.Quests.Barman);
 		Assert.Contains("GothGirl: Hey!", play.Type("use GothGirl"));
 		play.Type("3", "3", "3");
 		List<string> kiss = play.Type("3");
-		Assert.Equal(new[] { "  1. Can you get me some Vampire's Kiss?", "  2. The barman has told me that there's a new drug in town.", "  3. I can give you a real Vampire's Kiss." }, Offered(kiss));
-		Assert.Equal(new[] { "  1. How you doing?", "  2. What's your opinion about the Madhouse Club?", "  3. What if you give me a little sip of your Vampire's Kiss?" }, Offered(play.Type("1")).GetRange(0, 3));
+		Assert.Equal(new[] { "  1. Can you get me some Vampire's Kiss?", "  2. The barman has told me that there's a new drug in town.", "  3. I can give you a real Vampire's Kiss." }, Play.Offered(kiss));
+		Assert.Equal(new[] { "  1. How you doing?", "  2. What's your opinion about the Madhouse Club?", "  3. What if you give me a little sip of your Vampire's Kiss?" }, Play.Offered(play.Type("1")).GetRange(0, 3));
 		Assert.Contains("(item gained: VialOfBlood)", play.Type("3"));
 		Assert.True(Play.Globals.HasQuest(GlobalScript.Quests.Barman_1));
 	}
@@ -288,9 +272,9 @@ public class TalkPart1Tests
 	[Fact]
 	public void HomelessDougWantsThreeBottlesOfVodka()
 	{
-		Play play = At("Chloe", "MainStreet");
+		Play play = Play.At("Chloe", "MainStreet");
 		Assert.Contains("HomelessDoug: Spare some change?", play.Type("use HomelessDoug"));
-		Assert.Equal("  1. There's a lot of stuff in your cart. Do you really need all those things?", Offered(play.Type("1"))[0]);
+		Assert.Equal("  1. There's a lot of stuff in your cart. Do you really need all those things?", Play.Offered(play.Type("1"))[0]);
 		play.Type("1");
 		Assert.Contains("HomelessDoug: Russian vodka bottles. They represent the end of the cold war and the triumph of capitalism.", play.Type("1"));
 		Assert.True(Play.Globals.HasQuest(GlobalScript.Quests.Vodka));
@@ -309,13 +293,13 @@ public class TalkPart1Tests
 		Play play = Play.As("Chloe");
 		Assert.Contains("Jack: Hey kiddo, my name's Jack. Delacroix sent me to help you settle in your new apartment.", play.Type("use Jack"));
 		Assert.Equal(1.5f, ((QuestCamera)QuestScript.Camera).Zoom);
-		Assert.Equal("  2. What am I supposed to do now?", Offered(play.Type("1"))[1]);
-		Assert.Equal("  2. Can I help you with something?", Offered(play.Type("2"))[1]);
+		Assert.Equal("  2. What am I supposed to do now?", Play.Offered(play.Type("1"))[1]);
+		Assert.Equal("  2. Can I help you with something?", Play.Offered(play.Type("2"))[1]);
 		play.Type("2");
-		Assert.Equal("  1. Of course! I'll do my best.", Offered(play.Type("1"))[0]);
+		Assert.Equal("  1. Of course! I'll do my best.", Play.Offered(play.Type("1"))[0]);
 		List<string> accepted = play.Type("1");
 		Assert.Contains("Jack: Great! Just bring me the books and I'll tell you if they're the ones I'm looking for.", accepted);
-		Assert.Empty(Offered(accepted));
+		Assert.Empty(Play.Offered(accepted));
 		Assert.Equal(1f, ((QuestCamera)QuestScript.Camera).Zoom);
 		Assert.True(Play.Globals.HasQuest(GlobalScript.Quests.SkillBooks));
 		Assert.DoesNotContain("  2. Can I help you with something?", play.Type("use Jack"));
@@ -328,24 +312,24 @@ public class TalkPart1Tests
 	[Fact]
 	public void JayHandsOverTheHackingBookAfterThreeTalks()
 	{
-		Play play = At("Chloe", "BeachHouseInterior");
+		Play play = Play.At("Chloe", "BeachHouseInterior");
 		Assert.Contains("Jay: Hey, wassup!", play.Type("use Jay"));
 		Assert.Contains("Jay: Yeah, I like it too.", play.Type("2"));
 		Assert.Null(D.Current);
-		Assert.Equal("  2. Do you know much about computers?", Offered(play.Type("use Jay"))[1]);
+		Assert.Equal("  2. Do you know much about computers?", Play.Offered(play.Type("use Jay"))[1]);
 		play.Type("2");
-		Assert.Equal("  2. Would you teach me to hack into computers?", Offered(play.Type("use Jay"))[1]);
+		Assert.Equal("  2. Would you teach me to hack into computers?", Play.Offered(play.Type("use Jay"))[1]);
 		Assert.Contains("(item gained: SkillBookHack)", play.Type("2"));
 	}
 
 	[Fact]
 	public void JimmyJohnsonTradesHisWatchForAKiss()
 	{
-		Play play = At("Chloe", "MainStreet");
+		Play play = Play.At("Chloe", "MainStreet");
 		Assert.Contains("JimmyJohnson: Excuse me, are you the so-called black-market peddler?", play.Type("use JimmyJohnson"));
 		List<string> jimmy = play.Type("2");
 		Assert.Contains("JimmyJohnson: My name's Jimmy. Jimmy Johnson, attorney-at-law.", jimmy);
-		Assert.Equal(new[] { "  1. Let's get down to business. What can I hit you with, my friend?", "  2. (Seduction) I love your watch. Trade it for a kiss?" }, Offered(jimmy).GetRange(0, 2));
+		Assert.Equal(new[] { "  1. Let's get down to business. What can I hit you with, my friend?", "  2. (Seduction) I love your watch. Trade it for a kiss?" }, Play.Offered(jimmy).GetRange(0, 2));
 		play.Type("2");
 		Assert.Contains("(item gained: GoldenWatch)", play.Type("1"));
 		Assert.DoesNotContain("  2. (Seduction) I love your watch. Trade it for a kiss?", play.Type("use JimmyJohnson"));
@@ -363,9 +347,9 @@ public class TalkPart1Tests
 	[InlineData("Ash", "MainStreet", null, "use JimmyJohnson;1;1;4", "GoldenWatch")]
 	public void EachSkillChoiceWinsItsPrize(string character, string room, string quest, string lines, string prize)
 	{
-		Play play = At(character, room);
+		Play play = Play.At(character, room);
 		if (quest != null)
-			Play.Globals.AddQuest(Quest(quest));
+			Play.Globals.AddQuest(System.Enum.Parse<GlobalScript.Quests>(quest));
 		List<string> said = play.Type(lines.Split(';'));
 		Assert.DoesNotContain(said, line => line.StartsWith("There is no") || line.StartsWith("Choose an option"));
 		if (prize == "BeachIsOpen")
@@ -380,19 +364,19 @@ public class TalkPart1Tests
 	[Fact]
 	public void LoadLastVisibleOptionsBringsBackTheSavedOptionsButNotThoseOffForever()
 	{
-		Play play = At("Chloe", "MadhouseClub");
+		Play play = Play.At("Chloe", "MadhouseClub");
 		Play.Globals.AddQuest(GlobalScript.Quests.Vodka);
 		play.Type("use Barman");
 		List<string> drinks = play.Type("2");
-		Assert.Equal(new[] { "  1. Pour me a bloody drink, if you catch my drift.", "  2. I want a bottle of your finest vodka.", "  3. What do you have?", "  4. On second thought, I'm not drinking tonight." }, Offered(drinks));
+		Assert.Equal(new[] { "  1. Pour me a bloody drink, if you catch my drift.", "  2. I want a bottle of your finest vodka.", "  3. What do you have?", "  4. On second thought, I'm not drinking tonight." }, Play.Offered(drinks));
 		List<string> back = play.Type("4");
-		Assert.Equal(new[] { "  1. I'm looking for your boss.", "  2. Let's talk about drinking.", "  3. Tell me about Santa Monica." }, Offered(back).GetRange(0, 3));
+		Assert.Equal(new[] { "  1. I'm looking for your boss.", "  2. Let's talk about drinking.", "  3. Tell me about Santa Monica." }, Play.Offered(back).GetRange(0, 3));
 		play.Type("2", "2", "3", "3", "3", "3");
 		List<string> vodka = play.Type("3");
 		Assert.Contains("(item gained: Vodka)", vodka);
 		Assert.Null(D.Current);
 		List<string> after = play.Type("use Barman");
-		Assert.Equal("  1. I'm looking for your boss.", Offered(after)[0]);
+		Assert.Equal("  1. I'm looking for your boss.", Play.Offered(after)[0]);
 		Assert.DoesNotContain("  2. Let's talk about drinking.", after);
 		D.TalkToBarman.OptionOn("Drinks");
 		Assert.False(((DialogOption)D.TalkToBarman.GetOption("Drinks")).Visible);

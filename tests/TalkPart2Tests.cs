@@ -9,18 +9,10 @@ public class TalkPart2Tests
 {
 	static GlobalScript Globals { get { return Play.Globals; } }
 
-	/// A new game as CHARACTER, moved to ROOM.
-	static Play In(string room, string character = "Chloe")
-	{
-		Play play = Play.As(character);
-		Play.E.GetRoom(room).Active = true;
-		return play;
-	}
-
 	[Fact]
 	public void JulesAsksForFoodAndAStakeAndTakesBoth()
 	{
-		Play play = In("Beach");
+		Play play = Play.At("Chloe", "Beach");
 		List<string> talk = play.Type("use Jules", "2", "2", "2");
 		Assert.Contains("Jules: E-e-e-evening.", talk);
 		Assert.Contains("Jules: A s-s-s-stake or something like that...", talk);
@@ -36,7 +28,7 @@ public class TalkPart2Tests
 	[Fact]
 	public void JulietteAsksToSlashTheGalleryPaintings()
 	{
-		Play play = In("MadhouseOffice", "Ash");
+		Play play = Play.At("Ash", "MadhouseOffice");
 		List<string> talk = play.Type("use Juliette", "2", "2", "1");
 		Assert.Contains("Juliette: I am, indeed! And I'm glad that my reputation precedes me.", talk);
 		Assert.Equal("  1. Consider it done.", talk[talk.Count - 3]);
@@ -48,7 +40,7 @@ public class TalkPart2Tests
 	[Fact]
 	public void KevKeepsThePlayerOutUntilThreatened()
 	{
-		Play play = In("BeachHouseExterior", "Ash");
+		Play play = Play.At("Ash", "BeachHouseExterior");
 		Globals.AddQuest(Quests.Astrolite);
 		List<string> talk = play.Type("use Kev", "2");
 		Assert.Contains("Kev: Hey! Step back! This is private property!", talk);
@@ -63,7 +55,7 @@ public class TalkPart2Tests
 	[Fact]
 	public void KillpatrickSendsThePlayerAfterCarlton()
 	{
-		Play play = In("Bailbonds");
+		Play play = Play.At("Chloe", "Bailbonds");
 		List<string> talk = play.Type("use Killpatrick", "2", "2", "2");
 		Assert.Contains("Killpatrick: Welcome to Arthur Killpatrick's 24 Hour bail bonds. How can I help you?", talk);
 		Assert.Contains("Killpatrick: Great! I suppose the first place you should look is his apartment in Santa Monica suites.", talk);
@@ -76,7 +68,7 @@ public class TalkPart2Tests
 	[Fact]
 	public void MercuriusWantsTheAstroliteBack()
 	{
-		Play play = In("SuitesMercurius");
+		Play play = Play.At("Chloe", "SuitesMercurius");
 		List<string> talk = play.Type("use Mercurius", "3", "1", "1");
 		Assert.Contains("Mercurius: Oh! These muffin-suckers ripped me apart... I'm dying here!", talk);
 		Assert.Contains("Mercurius: They live in a dump near the beach. The chemist is a local dealer who goes by the name of Dennis.", talk);
@@ -93,7 +85,7 @@ public class TalkPart2Tests
 	[Fact]
 	public void MetalGirlPointsToTheDoomsayerForVampiresKiss()
 	{
-		Play play = In("MadhouseClub");
+		Play play = Play.At("Chloe", "MadhouseClub");
 		Globals.AddQuest(Quests.Barman);
 		I.VialOfBlood.Add();
 		List<string> talk = play.Type("use MetalGirl", "1", "3");
@@ -108,7 +100,7 @@ public class TalkPart2Tests
 	[Fact]
 	public void MissWebsterLeavesWithHerHusbandsGoldenWatch()
 	{
-		Play play = In("Pawnshop");
+		Play play = Play.At("Chloe", "Pawnshop");
 		Globals.AddQuest(Quests.MissWebster);
 		List<string> talk = play.Type("use MissWebster", "2", "2", "3");
 		Assert.Contains("MissWebster: Yeeees?", talk);
@@ -123,7 +115,7 @@ public class TalkPart2Tests
 	[Fact]
 	public void MrDLetsOnlyTheRichIntoTheGallery()
 	{
-		Play play = In("MainStreet");
+		Play play = Play.At("Chloe", "MainStreet");
 		List<string> talk = play.Type("use MrD", "1", "1", "1", "2", "2");
 		Assert.Contains("MrD: Good evening.", talk);
 		Assert.Contains("MrD: Gallery Noir.", talk);
@@ -139,7 +131,7 @@ public class TalkPart2Tests
 	[Fact]
 	public void OfficerCarterWantsCoffee()
 	{
-		Play play = In("ApartmentsHallway");
+		Play play = Play.At("Chloe", "ApartmentsHallway");
 		List<string> talk = play.Type("use OfficerCarter", "2", "2", "2");
 		Assert.Contains("OfficerCarter: Move along, please. *YAWN* There's nothing to see here.", talk);
 		Assert.Contains("OfficerCarter: I could use something to keep me up all night.", talk);
@@ -155,7 +147,7 @@ public class TalkPart2Tests
 	[Fact]
 	public void OfficerChunkIsHungryForDietDonuts()
 	{
-		Play play = In("ApartmentsHallway");
+		Play play = Play.At("Chloe", "ApartmentsHallway");
 		List<string> talk = play.Type("use OfficerChunk", "2", "2", "2", "2");
 		Assert.Contains("OfficerChunk: Move along, ma'am. *GROWL* There's nothing to see here.", talk);
 		Assert.Contains("OfficerChunk: Oh! That would be delightful. *GROWL*", talk);
@@ -170,7 +162,7 @@ public class TalkPart2Tests
 	[Fact]
 	public void OfficerJohnsonTalksAboutTheInvestigation()
 	{
-		Play play = In("Apartment102");
+		Play play = Play.At("Chloe", "Apartment102");
 		List<string> talk = play.Type("use OfficerJohnson", "1", "1", "1", "1");
 		Assert.Contains("OfficerJohnson: Yep. How may I help you?", talk);
 		Assert.Contains("OfficerJohnson: Well, there's a wooden stake in the victim's heart... and the body is reduced to ashes...", talk);
@@ -181,7 +173,7 @@ public class TalkPart2Tests
 	[Fact]
 	public void OldCopTellsAboutTheClub()
 	{
-		Play play = In("MadhouseClub");
+		Play play = Play.At("Chloe", "MadhouseClub");
 		List<string> talk = play.Type("use OldCop", "3", "2");
 		Assert.Contains("OldCop: Hi, my name's James. I used to be a cop, and now look at me.", talk);
 		Assert.Contains("OldCop: But enough about me. How can I help you, friend?", talk);
@@ -193,7 +185,7 @@ public class TalkPart2Tests
 	[Fact]
 	public void ReceptionistLetsASeducerIntoTheDoctorsOffice()
 	{
-		Play play = In("Hospital");
+		Play play = Play.At("Chloe", "Hospital");
 		List<string> talk = play.Type("use Receptionist", "1");
 		Assert.Contains("Receptionist: Welcome to Santa Monica Hospital Clinic. How may I help you?", talk);
 		Assert.Contains("Receptionist: I'm sorry, madam. You'll have to wait your turn to enter the doctor's office.", talk);
@@ -207,7 +199,7 @@ public class TalkPart2Tests
 	[Fact]
 	public void RichGirlDislikesTheClub()
 	{
-		Play play = In("MadhouseClub");
+		Play play = Play.At("Chloe", "MadhouseClub");
 		List<string> talk = play.Type("use RichGirl", "2", "3");
 		Assert.Contains("RichGirl: Yes? Gosh, I can barely hear you with that noise.", talk);
 		Assert.Contains("RichGirl: I don't know. It's too dark, too loud and too dirty for my taste.", talk);
@@ -218,7 +210,7 @@ public class TalkPart2Tests
 	[Fact]
 	public void RobertaDirectsToMercuriusAndTradesABookForBleach()
 	{
-		Play play = In("SuitesHallway", "Ash");
+		Play play = Play.At("Ash", "SuitesHallway");
 		List<string> talk = play.Type("use Roberta", "1", "3");
 		Assert.Contains("Roberta: Good evening, madam.", talk);
 		Assert.Contains("Roberta: Don't worry. In fact, I have nothing better to do. First room on the right. The hotel only has two rooms so it's difficult to miss.", talk);
@@ -233,7 +225,7 @@ public class TalkPart2Tests
 	[Fact]
 	public void RoseAsksToStopTheHolyMan()
 	{
-		Play play = In("Beach");
+		Play play = Play.At("Chloe", "Beach");
 		List<string> talk = play.Type("use Rose", "1", "2", "2", "2");
 		Assert.Contains("Rose: I see you... I see you in China.", talk);
 		Assert.Contains("Rose: You must stop the holy man... before it's too late. And we all become his prey.", talk);
@@ -249,7 +241,7 @@ public class TalkPart2Tests
 	[Fact]
 	public void SecurityGuardKnowsTheBigGuyOnceAlphaWasMet()
 	{
-		Play play = In("Parking");
+		Play play = Play.At("Chloe", "Parking");
 		List<string> talk = play.Type("use SecurityGuard", "1", "3");
 		Assert.Contains("SecurityGuard: Good evening, what can I do for you?", talk);
 		Assert.Contains("SecurityGuard: Well, I'm doing the night shift. Safeguard your vehicles with a vigilant eye.", talk);
@@ -279,7 +271,7 @@ public class TalkPart2Tests
 	[Fact]
 	public void TripWantsARedHerringAndTradesIt()
 	{
-		Play play = In("Pawnshop");
+		Play play = Play.At("Chloe", "Pawnshop");
 		List<string> talk = play.Type("use Trip", "1", "2", "2", "2", "1");
 		Assert.Contains("Trip: Welcome to Trip's Pawnshop. My name is Trip. You buying or selling?", talk);
 		Assert.Contains("Trip: It's called 'red herring'. I'm not entirely sure what it looks like but there's some folks asking for them lately.", talk);
@@ -304,7 +296,7 @@ public class TalkPart2Tests
 	[InlineData("Gianna", "MainStreet", "Juliette", "use SkillBribe|use MrD|1", "MrD: Very generous.")]
 	public void EachOfTheFourSkillAnswersWins(string player, string room, string quest, string lines, string won)
 	{
-		Play play = In(room, player);
+		Play play = Play.At(player, room);
 		if (quest != "None")
 			Globals.AddQuest(System.Enum.Parse<Quests>(quest));
 		List<string> talk = play.Type(lines.Split('|'));
@@ -315,7 +307,7 @@ public class TalkPart2Tests
 	[Fact]
 	public void SkillLinesNeedTheSkillAndTheQuest()
 	{
-		Play play = In("Hospital", "Matt");
+		Play play = Play.At("Matt", "Hospital");
 		Assert.DoesNotContain(play.Type("use Receptionist", "4", "use Receptionist"), line => line.Contains("(Intimidate)") || line.Contains("(Seduction)"));
 		play.Type("4");
 		R.BeachHouseExterior.Active = true;
@@ -336,7 +328,7 @@ public class TalkPart2Tests
 	[InlineData("BeachHouseExterior", "None", "BaseballBat", "Kev", "Kev: I'll let you in.", false)]
 	public void CharactersTakeTheItemsTheyWantAndRefuseTheOthers(string room, string quest, string item, string character, string said, bool kept)
 	{
-		Play play = In(room);
+		Play play = Play.At("Chloe", room);
 		if (quest != "None")
 			Globals.AddQuest(System.Enum.Parse<Quests>(quest));
 		Play.E.GetInventory(item).Add();
@@ -348,7 +340,7 @@ public class TalkPart2Tests
 	[Fact]
 	public void BothOfficersHappyLiftThePoliceLine()
 	{
-		Play play = In("ApartmentsHallway");
+		Play play = Play.At("Chloe", "ApartmentsHallway");
 		Globals.AddQuest(Quests.PoliceOfficers);
 		Globals.AddQuest(Quests.Tess);
 		I.CoffeeThermos.Add();
@@ -364,7 +356,7 @@ public class TalkPart2Tests
 	[Fact]
 	public void TripPaysWithHisTopHatOnceMissWebsterHasLeft()
 	{
-		Play play = In("Pawnshop");
+		Play play = Play.At("Chloe", "Pawnshop");
 		List<string> oldLady = play.Type("use MissWebster", "3", "use Trip", "2", "3");
 		Assert.Contains("Trip: Can you make the old geezer leave? I'll give you my best product if you get rid of her.", oldLady);
 		Assert.True(Globals.HasQuest(Quests.MissWebster));
@@ -381,7 +373,7 @@ public class TalkPart2Tests
 	[Fact]
 	public void TripGivesScissorsOnceSeenAndAQuestOnceBored()
 	{
-		Play play = In("Pawnshop");
+		Play play = Play.At("Chloe", "Pawnshop");
 		play.Type("use Trip", "3", "use BigScissors");
 		List<string> again = play.Type("use Trip");
 		Assert.Contains("Trip: Hey. Thanks for coming back. Waddaya need?", again);

@@ -98,7 +98,12 @@ namespace PowerTools.Quest
 			return E.Done;
 		}
 
-		public Coroutine WalkTo(IQuestClickable clickable) { return WalkTo(E.GetPosition(clickable)); }
+		/// Walks to the clicked thing: to a prop's or character's position, else stays where it stands.
+		public Coroutine WalkTo(IQuestClickable clickable)
+		{
+			return WalkTo(clickable is IProp prop ? prop.Position : clickable is ICharacter character ? character.Position : Position);
+		}
+
 		public void WalkToBG(Vector2 position, bool immediate = false, eFace thenFace = eFace.None) { WalkTo(position); }
 		public Coroutine Face(IQuestClickable clickable) { return E.Done; }
 		public Coroutine FaceDown(bool immediate = false) { return E.Done; }

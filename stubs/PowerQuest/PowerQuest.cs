@@ -37,7 +37,6 @@ namespace PowerTools.Quest
 		string m_previousDialog;
 		IQuestClickable m_mouseOver;
 		int m_running;
-		bool m_cutscene;
 		bool m_offered;
 
 		public PowerQuest()
@@ -208,21 +207,11 @@ namespace PowerTools.Quest
 			CallScript(script, "OnEnterRoomAfterFade");
 		}
 
-		/// Where a click on the thing sends the player: a point of the room named after it, else where the player is.
-		public Vector2 GetPosition(IQuestClickable clickable)
-		{
-			if (clickable is IProp prop)
-				return prop.Position;
-			if (clickable is ICharacter character)
-				return character.Position;
-			return GetPlayer().Position;
-		}
-
 		// Cutscenes, waits and fades: no time passes --------------------------------------------------------
 
-		public void StartCutscene() { m_cutscene = true; }
-		public void EndCutscene() { m_cutscene = false; }
-		public void SkipCutscene() { m_cutscene = false; }
+		public void StartCutscene() { }
+		public void EndCutscene() { }
+		public void SkipCutscene() { }
 		public void SkipDialog(bool skipAll) { }
 		public Coroutine WaitSkip(float time = 0.5f) { return Done; }
 		public Coroutine FadeIn(float time = 0.2f, bool skippable = true) { return Done; }
