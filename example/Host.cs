@@ -7,7 +7,7 @@ using UnityEngine;
 
 public class Host
 {
-	public const string Commands = "use NAME, look NAME, hover NAME, click, right, N (a dialog option), key KEY[+KEY], inv, quit";
+	public const string Commands = "use NAME, look NAME (I.NAME: the item), hover NAME, click, right, N (a dialog option), key KEY[+KEY], inv, quit";
 
 	readonly Action<string> m_output;
 
@@ -96,15 +96,17 @@ public class Host
 		return true;
 	}
 
-	/// What NAME means under the mouse: a control of a visible GUI, an owned item in the inventory bar, a hotspot or
-	/// prop of this room that its script handles, a character of this room, or a hotspot or prop already made.
+	/// What NAME means under the mouse: a control of a visible GUI, a hotspot or prop of this room that its script
+	/// handles, a character of this room, a hotspot or prop already made, or an owned item in the inventory bar while
+	/// the bar is shown; I.NAME is always the bar's item.
 	IQuestClickable Find(string name)
 	{
 		foreach (Gui gui in E.Guis.Values)
 			if (gui.Visible && gui.CanClick(name))
 				return gui.GetControl(name);
-		if (E.Items.TryGetValue(name, out Inventory item) && item.Owned)
-			return item;
+		bool barShown = E.GetGui("InventoryBar").Visible;
+		if (name.StartsWith("I."))
+			return barShown && E.Items.TryGetValue(name.Substring(2), out Inventory barItem) && barItem.Owned ? barItem : null;
 		Room room = (Room)E.GetCurrentRoom();
 		QuestScript script = E.FindScript("Room", room.ScriptName);
 		bool hotspotHandled = E.HasMethod(script, "OnInteractHotspot" + name) || E.HasMethod(script, "OnLookAtHotspot" + name) || E.HasMethod(script, "OnUseInvHotspot" + name);
@@ -123,6 +125,8 @@ public class Host
 			return hotspot;
 		if (prop != null && propOn)
 			return prop;
+		if (barShown && E.Items.TryGetValue(name, out Inventory item) && item.Owned)
+			return item;
 		return null;
 	}
 }

@@ -13,7 +13,7 @@ public class ItemTests
 		Play play = Play.As("Jess");
 		I.Watch.Add();
 		I.Astrolite.Add();
-		Assert.Contains("Jess: A cheap watch that's not fooling anyone.", play.Type("look Watch"));
+		Assert.Contains("Jess: A cheap watch that's not fooling anyone.", play.Type("look I.Watch"));
 		List<string> astrolite = play.Type("look Astrolite");
 		Assert.Contains("Analytics event UnhandledLook Hotspot=Astrolite, Room=Apartment101", astrolite);
 		Assert.Contains(astrolite, line => System.Array.Exists(new[] { "Nothing of interest.", "Nothing.", "Nah.", "Never mind." }, said => line == "Jess: " + said));
@@ -36,7 +36,7 @@ public class ItemTests
 		Play play = Play.As("Jess");
 		Play.E.GetInventory(clicked).Add();
 		Play.E.GetInventory(held).Add();
-		List<string> lines = play.Type("use " + held, "use " + clicked);
+		List<string> lines = play.Type("use I." + held, "use I." + clicked);
 		if (said != null)
 			Assert.Contains("Jess: " + said, lines);
 		Assert.Contains("(item gained: " + made + ")", lines);
@@ -55,7 +55,7 @@ public class ItemTests
 		Play play = Play.As("Jess");
 		Play.E.GetInventory(clicked).Add();
 		Play.E.GetInventory(held).Add();
-		List<string> lines = play.Type("use " + held, "use " + clicked);
+		List<string> lines = play.Type("use I." + held, "use I." + clicked);
 		Assert.Contains("Analytics event UnhandledCombine UnhandledCombine_Items=" + clicked + "-" + held, lines);
 		Assert.Contains(lines, line => System.Array.Exists(UnhandledCombineLines, said => line == "Jess: " + said));
 		Assert.True(Play.E.GetInventory(clicked).Owned && Play.E.GetInventory(held).Owned);

@@ -61,7 +61,7 @@ public class MouseRulesTests
 		Play.Own(I.Feedback);
 		Play.Own(I.SaveLoad);
 		Assert.Contains("[QuestJournal shown]", play.Type("use QuestJournal"));
-		Assert.Contains("[QuestJournal hidden]", play.Type("use QuestJournal"));
+		Assert.Contains("[QuestJournal hidden]", play.Type("use CloseButton"));
 		Assert.Contains("[Hints shown]", play.Type("use Hints"));
 		Assert.Contains("Analytics event SendFeedback Room=Apartment101", play.Type("use Feedback"));
 		Assert.Null(I.Active);

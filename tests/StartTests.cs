@@ -9,6 +9,7 @@ public class StartTests
 	{
 		Play play = new Play();
 		Assert.Contains("== Title ==", play.Lines);
+		Assert.Contains("There is no SaveLoad to click here.", play.Type("use SaveLoad"));
 		Assert.Contains("== CharacterSelection ==", play.Type("use NewGame"));
 		List<string> hover = play.Type("hover Chloe");
 		Assert.Contains("Mistress of finesse and seduction.", hover);
@@ -18,6 +19,7 @@ public class StartTests
 		List<string> chosen = play.Type("use Chloe");
 		Assert.Contains("Analytics event Button Button=StartGame, Character=Chloe", chosen);
 		Assert.Equal("== Disclaimer ==", chosen[chosen.Count - 5]);
+		Assert.Single(chosen, line => line.StartsWith("== "));
 		Assert.DoesNotContain("== Intro ==", play.Type("click"));
 		List<string> intro = play.Type("click");
 		Assert.Contains("Delacroix: Let the penalty commence!", intro);

@@ -40,6 +40,22 @@ public class TalkPart1Tests
 		Assert.Contains("Barman: The place was a small theatre before the boss turned it into a gothic golden egg hen.", play.Type("2"));
 	}
 
+	// A Vodka owned already does not hide the club's: the bar's item is I.Vodka. The Barman's drink options, switched
+	// off for good by the theft before his first talk, stay off.
+	[Fact]
+	public void StealingTheClubsVodkaWhileOwningOneEndsTheBarmansDrinksForGood()
+	{
+		Play play = Play.At("Cat", "MadhouseClub");
+		Play.Globals.AddQuest(GlobalScript.Quests.Vodka);
+		I.Vodka.Add();
+		List<string> stolen = play.Type("use SkillSteal", "use Vodka");
+		Assert.Contains("Cat: No one will notice...", stolen);
+		Assert.Contains("(item gained: Vodka)", stolen);
+		Assert.Contains("Cat: A fine bottle of vodka.", play.Type("look I.Vodka"));
+		List<string> talk = play.Type("use Barman");
+		Assert.Equal(new[] { "  1. I'm looking for your boss.", "  2. Tell me about Santa Monica." }, Play.Offered(talk).GetRange(0, 2));
+	}
+
 	[Fact]
 	public void BernardThungAsksForTheCdRomAndTakesIt()
 	{

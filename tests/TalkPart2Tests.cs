@@ -332,7 +332,7 @@ public class TalkPart2Tests
 		if (quest != "None")
 			Globals.AddQuest(System.Enum.Parse<Quests>(quest));
 		Play.E.GetInventory(item).Add();
-		List<string> given = play.Type("use " + item, "use " + character);
+		List<string> given = play.Type("use I." + item, "use " + character);
 		Assert.Contains(given, line => line == said || line.StartsWith("Chloe: ") && line.Contains(" " + said));
 		Assert.Equal(kept, Play.E.GetInventory(item).Owned);
 	}

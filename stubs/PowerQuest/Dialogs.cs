@@ -66,11 +66,10 @@ namespace PowerTools.Quest
 		public void OptionOffForever(string id)
 		{
 			DialogOption option = Find(id);
-			if (option != null)
-			{
-				option.Visible = false;
-				option.Disabled = true;
-			}
+			if (option == null)
+				OptionList.Add(option = new DialogOption(id, id));
+			option.Visible = false;
+			option.Disabled = true;
 		}
 
 		public void SetDialogOption(string id, string text, string portrait = "")

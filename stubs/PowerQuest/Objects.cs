@@ -60,7 +60,7 @@ namespace PowerTools.Quest
 			get { return RoomName == null ? null : E.GetRoom(RoomName); }
 			set
 			{
-				if (E.GetPlayer() == this && value != null)
+				if (E.GetPlayer() == this && value != null && value.ScriptName != RoomName)
 					E.ChangeRoom(value);
 				else
 					RoomName = value == null ? null : value.ScriptName;
