@@ -46,6 +46,24 @@ public class ItemTests
 		Assert.DoesNotContain(lines, line => line.StartsWith("Analytics event UnhandledCombine"));
 	}
 
+	[Fact]
+	public void TheGlueOnTheBroomMakesTheStickyBroomThatPastesAPoster()
+	{
+		Play play = Play.As("Jess");
+		Assert.Contains("(item gained: Glue)", play.Type("use DeskTopDrawer"));
+		R.Parking.Active = true;
+		Assert.Contains("(item gained: Broom)", play.Type("use SecurityBooth"));
+		List<string> made = play.Type("use Glue", "use Broom");
+		Assert.Contains("Jess: A sticky broom, perfect for pasting.", made);
+		Assert.Contains("(item gained: StickyBroom)", made);
+		Assert.False(I.Broom.Owned || I.Glue.Owned);
+		Assert.True(Play.Globals.HasQuest(GlobalScript.Quests.Doomsayer_1));
+		I.SatanicPosters.Add();
+		R.Parking.GetHotspot("PosterSpot").Enable();
+		Assert.Contains("Jess: Sticky, sticky, sticky!", play.Type("use StickyBroom", "use PosterSpot"));
+		Assert.Contains("Jess: Demon Father time!", play.Type("use SatanicPosters", "use PosterSpot"));
+	}
+
 	[Theory]
 	[InlineData("Watch", "Knife")]
 	[InlineData("BucketOfYellowPaint", "Watch")]
