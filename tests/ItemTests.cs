@@ -5,8 +5,6 @@ using Xunit;
 /// Jobs 76 and 77: looking at items and combining them in the inventory bar.
 public class ItemTests
 {
-	static readonly string[] UnhandledCombineLines = { "I can't use these two things together.", "Nope.", "This doesn't make any sense.", "Forget it." };
-
 	[Fact]
 	public void LookingAtAnItemSaysItsLineOrAnUnhandledOne()
 	{
@@ -16,7 +14,7 @@ public class ItemTests
 		Assert.Contains("Jess: A cheap watch that's not fooling anyone.", play.Type("look I.Watch"));
 		List<string> astrolite = play.Type("look Astrolite");
 		Assert.Contains("Analytics event UnhandledLook Hotspot=Astrolite, Room=Apartment101", astrolite);
-		Assert.Contains(astrolite, line => System.Array.Exists(new[] { "Nothing of interest.", "Nothing.", "Nah.", "Never mind." }, said => line == "Jess: " + said));
+		Assert.Contains(astrolite, line => System.Array.Exists(MouseRulesTests.UnhandledLookLines, said => line == "Jess: " + said));
 		Assert.Null(I.Active);
 	}
 
@@ -75,7 +73,7 @@ public class ItemTests
 		Play.E.GetInventory(held).Add();
 		List<string> lines = play.Type("use I." + held, "use I." + clicked);
 		Assert.Contains("Analytics event UnhandledCombine UnhandledCombine_Items=" + clicked + "-" + held, lines);
-		Assert.Contains(lines, line => System.Array.Exists(UnhandledCombineLines, said => line == "Jess: " + said));
+		Assert.Contains(lines, line => System.Array.Exists(MouseRulesTests.UnhandledCombineLines, said => line == "Jess: " + said));
 		Assert.True(Play.E.GetInventory(clicked).Owned && Play.E.GetInventory(held).Owned);
 		Assert.Same(Play.E.GetInventory(held), I.Active);
 	}

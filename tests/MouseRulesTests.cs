@@ -8,9 +8,9 @@ using Xunit;
 public class MouseRulesTests
 {
 	static readonly string[] UnhandledUseLines = { "It doesn't work like that.", "Nothing.", "Forget it.", "I can't do that.", "Not a good idea." };
-	static readonly string[] UnhandledLookLines = { "Nothing of interest.", "Nothing.", "Nah.", "Never mind." };
+	internal static readonly string[] UnhandledLookLines = { "Nothing of interest.", "Nothing.", "Nah.", "Never mind." };
 	static readonly string[] UnhandledItemLines = { "I can't use that.", "Doesn't make any sense.", "It's not gonna work.", "Forget it." };
-	static readonly string[] UnhandledCombineLines = { "I can't use these two things together.", "Nope.", "This doesn't make any sense.", "Forget it." };
+	internal static readonly string[] UnhandledCombineLines = { "I can't use these two things together.", "Nope.", "This doesn't make any sense.", "Forget it." };
 
 	static string WalkingTowards()
 	{
