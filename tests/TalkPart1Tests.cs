@@ -68,6 +68,8 @@ public class TalkPart1Tests
 		Assert.Equal("  1. You can trust me. I'll do it.", Play.Offered(play.Type("1"))[0]);
 		Assert.Contains("BernardThung: Excellent! Come back when you've found the CD-ROM.", play.Type("1"));
 		Assert.True(Play.Globals.HasQuest(GlobalScript.Quests.Data));
+		Assert.Equal("  1. Do you really live in this silo?", Play.Offered(play.Type("use BernardThung"))[0]);
+		play.Type("4");
 		I.CdRom.Add();
 		play.Type("use CdRom");
 		Assert.Contains("BernardThung: There's a cab waiting for you in main street. It will take you to the place.", play.Type("use BernardThung"));
@@ -226,9 +228,7 @@ public class TalkPart1Tests
 		Play.Globals.AddQuest(GlobalScript.Quests.Elliot);
 		List<string> first = play.Type("use Doris");
 		Assert.Contains("Doris: What can I get you, honey?", first);
-		Assert.Equal(new[] { "  1. Do you run this place?", "  2. Tell me about Santa Monica." }, Play.Offered(first).GetRange(0, 2));
-		List<string> again = play.Type("3", "use Doris");
-		Assert.Equal("  2. I'm looking for a girl called Lilly.", Play.Offered(again)[1]);
+		Assert.Equal(new[] { "  1. Do you run this place?", "  2. I'm looking for a girl called Lilly." }, Play.Offered(first).GetRange(0, 2));
 		Assert.Equal("  1. She was last seen here in one of your booths.", Play.Offered(play.Type("2"))[0]);
 		List<string> stuff = play.Type("1");
 		Assert.Contains("(item gained: LilysCarKeys)", stuff);
@@ -355,11 +355,11 @@ public class TalkPart1Tests
 	[Theory]
 	[InlineData("Matt", "Parking", null, "use Alpha;1;2;2", "BeachIsOpen")]
 	[InlineData("Gianna", "MadhouseClub", "Vodka", "use Barman;4;use SkillBribe;use Barman;3", "Vodka_2")]
-	[InlineData("Ash", "BeachHouseInterior", "Claire", "use Dennis;1;3;use Dennis;4;2", "Claire_2")]
-	[InlineData("Matt", "BeachHouseInterior", "Claire", "use Dennis;1;3;use Dennis;4;3", "Claire_2")]
-	[InlineData("Gianna", "BeachHouseInterior", "Claire", "use Dennis;1;3;use SkillBribe;use Dennis;4", "Claire_2")]
-	[InlineData("Matt", "SecondStreet", "Barman", "use Doomsayer;3;use Doomsayer;2;1", "DiabolicPropaganda")]
-	[InlineData("Chloe", "MadhouseClub", "Barman", "use GothGirl;4;use GothGirl;4;2", "Barman_1")]
+	[InlineData("Ash", "BeachHouseInterior", "Claire", "use Dennis;1;4;2", "Claire_2")]
+	[InlineData("Matt", "BeachHouseInterior", "Claire", "use Dennis;1;4;3", "Claire_2")]
+	[InlineData("Gianna", "BeachHouseInterior", "Claire", "use Dennis;1;4;use SkillBribe;use Dennis;4", "Claire_2")]
+	[InlineData("Matt", "SecondStreet", "Barman", "use Doomsayer;2;1", "DiabolicPropaganda")]
+	[InlineData("Chloe", "MadhouseClub", "Barman", "use GothGirl;4;2", "Barman_1")]
 	[InlineData("Ash", "MainStreet", null, "use JimmyJohnson;1;1;4", "GoldenWatch")]
 	public void EachSkillChoiceWinsItsPrize(string character, string room, string quest, string lines, string prize)
 	{

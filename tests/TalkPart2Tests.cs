@@ -88,11 +88,10 @@ public class TalkPart2Tests
 		Play play = Play.At("Chloe", "MadhouseClub");
 		Globals.AddQuest(Quests.Barman);
 		I.VialOfBlood.Add();
-		List<string> talk = play.Type("use MetalGirl", "1", "3");
+		List<string> talk = play.Type("use MetalGirl", "1");
 		Assert.Contains("MetalGirl: Hi!", talk);
 		Assert.Contains("MetalGirl: Great! Nice music and lots of beer! How could it be better?", talk);
-		Assert.DoesNotContain(talk, line => line.Contains("Vampire's Kiss"));
-		Assert.Contains("  4. I have some Vampire's Kiss and I need to find more!", play.Type("use MetalGirl"));
+		Assert.Contains("  4. I have some Vampire's Kiss and I need to find more!", talk);
 		Assert.Contains("MetalGirl: Well done, Columbo! I've heard you can get more vials from the doomsayer outside the club.", play.Type("4"));
 		Assert.True(D.TalkToMetalGirl.GetOptionUsed("VampireKiss4"));
 	}
@@ -286,10 +285,10 @@ public class TalkPart2Tests
 	}
 
 	[Theory]
-	[InlineData("Ash", "BeachHouseExterior", "Astrolite", "use Kev|4|use Kev|4|2", "Kev: I'll let you in.")]
-	[InlineData("Chloe", "BeachHouseExterior", "Astrolite", "use Kev|4|use Kev|4|3", "Kev: Uh! *CHUCKLES* That's awesome...")]
-	[InlineData("Matt", "Bailbonds", "None", "use Killpatrick|4|use Killpatrick|3|1", "Killer Bondsman: All right, all right! Here's the pass to the database: 'Crime-Killer85'.")]
-	[InlineData("Ash", "Pawnshop", "MissWebster", "use MissWebster|3|use MissWebster|3|4", "MissWebster: Oh dear! I'd better be going then.")]
+	[InlineData("Ash", "BeachHouseExterior", "Astrolite", "use Kev|4|2", "Kev: I'll let you in.")]
+	[InlineData("Chloe", "BeachHouseExterior", "Astrolite", "use Kev|4|3", "Kev: Uh! *CHUCKLES* That's awesome...")]
+	[InlineData("Matt", "Bailbonds", "None", "use Killpatrick|3|1", "Killer Bondsman: All right, all right! Here's the pass to the database: 'Crime-Killer85'.")]
+	[InlineData("Ash", "Pawnshop", "MissWebster", "use MissWebster|3|4", "MissWebster: Oh dear! I'd better be going then.")]
 	[InlineData("Chloe", "ApartmentsHallway", "PoliceOfficers", "use OfficerChunk|4|use OfficerChunk|3|4", "OfficerChunk: I'll let you in as long as we keep this little incident to ourselves, okay?")]
 	[InlineData("Ash", "Hospital", "None", "use Receptionist|2|3", "Receptionist: Okay, okay... please, don't make a scene. I'll let you in the doctor's office.")]
 	[InlineData("Gianna", "Hospital", "None", "use SkillBribe|use Receptionist|4", "Receptionist: *WHISPERING* Leave your tip on the counter and I'll buzz you in. *WINK*")]

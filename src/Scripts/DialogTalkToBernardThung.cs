@@ -92,8 +92,8 @@ public class DialogTalkToBernardThung : DialogTreeScript<DialogTalkToBernardThun
     {
         yield return C.BernardThung.Say("Excellent! Come back when you've found the CD-ROM.", 10); // Excellent! Come back when you've found the CD-ROM.
         Globals.AddQuest(GlobalScript.Quests.Data);
-        OptionOff("Warehouse2"); // Can you get me there?
         D.Current.LoadLastVisibleOptions();
+        OptionOff("Warehouse2"); // Can you get me there?
         Stop();
         yield return E.Break;
     }

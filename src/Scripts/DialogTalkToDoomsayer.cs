@@ -29,6 +29,11 @@ public class DialogTalkToDoomsayer : DialogTreeScript<DialogTalkToDoomsayer>
 		D.Current.SetDialogOption("SantaMonica", SystemText.Localize("Tell me about Santa Monica.", 1530));
 		D.Current.SetDialogOption("Exit", Globals.GetRandomBye(), GlobalScript.TalkPrefix.Smile.ToString());
 		
+		if (D.Current.FirstTimeShown)
+		{
+			DoomsayerChoice();
+		}
+		
 		if (Globals.HasQuest(GlobalScript.Quests.Barman))
 		{
 			if (Globals.SkillPersuade) OptionOn("Persuade");
@@ -42,11 +47,6 @@ public class DialogTalkToDoomsayer : DialogTreeScript<DialogTalkToDoomsayer>
 			&& Globals.HasQuest(GlobalScript.Quests.Doomsayer_2))
 		{
 			OptionOn("QuestComplete");
-		}
-		
-		if (D.Current.FirstTimeShown)
-		{
-			DoomsayerChoice();
 		}
 		
 		yield return SayRandomPhrase();

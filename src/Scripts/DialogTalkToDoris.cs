@@ -17,14 +17,14 @@ public class DialogTalkToDoris : DialogTreeScript<DialogTalkToDoris>
 		D.Current.SetDialogOption("SantaMonica", SystemText.Localize("Tell me about Santa Monica.", 1539));
 		D.Current.SetDialogOption("Exit", Globals.GetRandomBye(), GlobalScript.TalkPrefix.Smile.ToString());
 		
-		if (Globals.HasQuest(GlobalScript.Quests.Elliot))
-		{
-			OptionOn("Lilly");
-		}
-		
 		if (D.Current.FirstTimeShown)
 		{
 			DorisChoice();
+		}
+		
+		if (Globals.HasQuest(GlobalScript.Quests.Elliot))
+		{
+			OptionOn("Lilly");
 		}
 		yield return C.Doris.Say("What can I get you, honey?", 2);
 		yield return E.Break;

@@ -22,13 +22,13 @@ public class DialogTalkToMissWebster : DialogTreeScript<DialogTalkToMissWebster>
 		D.Current.SetDialogOption("Intimidate3", SystemText.Localize("Don't make me yell again, gramma. Leave. Now.", 1134), GlobalScript.TalkPrefix.Angry.ToString());
 		D.Current.SetDialogOption("Intimidate4", SystemText.Localize("Scoot! And never come back!", 1135), GlobalScript.TalkPrefix.Blood.ToString());
 		D.Current.SetDialogOption("Exit", Globals.GetRandomBye(), GlobalScript.TalkPrefix.Smile.ToString());
+		if (D.Current.FirstTimeShown) MissWebsterChoice();
 		if (Globals.HasQuest(GlobalScript.Quests.MissWebster))
 		{
 			if (Globals.SkillPersuade) OptionOn("Persuade");
 			if (Globals.SkillIntimidate) OptionOn("Intimidate");
 		}
 		yield return C.MissWebster.Say("Yeeees?", 0);
-		if (D.Current.FirstTimeShown) MissWebsterChoice();
 		yield return E.Break;
 	}
 	

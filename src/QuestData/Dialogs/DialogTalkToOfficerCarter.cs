@@ -28,7 +28,7 @@ public class DialogTalkToOfficerCarter : DialogTreeScript<DialogTalkToOfficerCar
 		else
 		{
 			SystemAudio.Play("Yawn");
-			yield return C.OfficerCarter.Say("Move along, please. *YAWN* There's nothing to see here.", 2);
+			yield return C.OfficerCarter.Say("Move along, please. *YAWN* There's nothing to see here.", 18);
 		}
 		if (D.Current.FirstTimeShown) IntroChoice();
 		yield return E.Break;

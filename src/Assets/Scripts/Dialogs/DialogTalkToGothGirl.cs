@@ -24,11 +24,11 @@ public class DialogTalkToGothGirl : DialogTreeScript<DialogTalkToGothGirl>
 		D.Current.SetDialogOption( "Seduce4", SystemText.Localize( "Wanna trade kisses for blood, honey?", 1070 ), GlobalScript.TalkPrefix.Blood.ToString() );
 		D.Current.SetDialogOption( "Exit", QuestScript.Globals.GetRandomBye(), GlobalScript.TalkPrefix.Smile.ToString() );
 		
-		if ( Globals.HasQuest( GlobalScript.Quests.Barman ) && Globals.SkillSeduce )
-			OptionOn( "Seduce" ); // the + Skill Option
-			
 		if ( D.Current.FirstTimeShown )
 			GothGirlChoice();
+			
+		if ( Globals.HasQuest( GlobalScript.Quests.Barman ) && Globals.SkillSeduce )
+			OptionOn( "Seduce" ); // the + Skill Option
 		
 		yield return C.GothGirl.Say( "Hey!", 0 );
 		yield return E.Break;
@@ -161,7 +161,7 @@ public class DialogTalkToGothGirl : DialogTreeScript<DialogTalkToGothGirl>
 	IEnumerator OptionSample( IDialogOption option )
 	{
 		yield return C.GothGirl.Say( "Mmmm... All right, how about a little sample?", 14 );
-		C.Player.PlayAnimation( "Use" );
+		yield return C.Player.PlayAnimation( "Use" );
 		I.VialOfBlood.Add( 1 );
 		Globals.AddQuest( GlobalScript.Quests.Barman_1 );
 		OptionOffForever( "Sample" );

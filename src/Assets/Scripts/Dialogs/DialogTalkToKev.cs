@@ -33,6 +33,8 @@ public class DialogTalkToKev : DialogTreeScript<DialogTalkToKev>
 
 		D.Current.SetDialogOption("Exit", Globals.GetRandomBye(), GlobalScript.TalkPrefix.Smile.ToString());
 
+		if (D.Current.FirstTimeShown) KevChoice();
+
 		if (Globals.HasQuest(GlobalScript.Quests.Astrolite))
 		{
 			if (Globals.SkillIntimidate) OptionOn("Intimidate");
@@ -40,8 +42,6 @@ public class DialogTalkToKev : DialogTreeScript<DialogTalkToKev>
 		}
 
 		yield return C.Kev.Say("Hey! Step back! This is private property!", 9);
-
-		if (D.Current.FirstTimeShown) KevChoice();
 
 		yield return E.Break;
 	}

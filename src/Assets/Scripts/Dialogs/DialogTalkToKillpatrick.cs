@@ -26,8 +26,6 @@ public class DialogTalkToKillpatrick : DialogTreeScript<DialogTalkToKillpatrick>
 		D.Current.SetDialogOption("SantaMonica", SystemText.Localize("Tell me about Santa Monica.", 1690));
 		D.Current.SetDialogOption("Exit", Globals.GetRandomBye(), GlobalScript.TalkPrefix.Smile.ToString());
 
-        if (Globals.SkillPersuade) OptionOn("Persuade");
-
         if (D.Current.FirstTimeShown)
         {
             yield return C.Killpatrick.Say("Welcome to Arthur Killpatrick's 24 Hour bail bonds. How can I help you?", 3);
@@ -35,6 +33,7 @@ public class DialogTalkToKillpatrick : DialogTreeScript<DialogTalkToKillpatrick>
         } else {
 			yield return C.Killpatrick.Say("Hey, you're back.", 4);
 		}
+        if (Globals.SkillPersuade) OptionOn("Persuade");
 		yield return E.Break;
 	}
 

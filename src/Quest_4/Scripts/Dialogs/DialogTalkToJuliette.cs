@@ -390,7 +390,7 @@ public class DialogTalkToJuliette : DialogTreeScript<DialogTalkToJuliette>
 	IEnumerator OptionBothWin(IDialogOption option) 
 	{
 		C.Juliette.AnimPrefix = GlobalScript.TalkPrefix.Smile.ToString();
-		yield return C.Juliette.Say("You're right! With your business skills and my contacts, we will be invincible!", 12);
+		yield return C.Juliette.Say("You're right! With your business skills and my contacts, we will be invincible!", 37);
 
 		C.Tess.AnimPrefix = GlobalScript.TalkPrefix.Smile.ToString();
 		yield return C.Juliette.Say("Thank you! You've taught us a very important lesson.", 33);

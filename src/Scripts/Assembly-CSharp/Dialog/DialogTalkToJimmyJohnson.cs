@@ -87,6 +87,7 @@ public class DialogTalkToJimmyJohnson : DialogTreeScript<DialogTalkToJimmyJohnso
 		OptionOffForever("Intimidate");
 		OptionOffForever("Seduce");
 		Stop();
+		Globals.ResetDialogZoom();
 		yield return E.Break;
 	}
 
@@ -109,6 +110,7 @@ public class DialogTalkToJimmyJohnson : DialogTreeScript<DialogTalkToJimmyJohnso
 		OptionOffForever("Intimidate");
 		OptionOffForever("Seduce");
 		Stop();
+		Globals.ResetDialogZoom();
 		yield return E.Break;
 	}
 

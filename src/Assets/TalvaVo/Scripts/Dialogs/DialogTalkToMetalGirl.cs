@@ -19,6 +19,11 @@ public class DialogTalkToMetalGirl : DialogTreeScript<DialogTalkToMetalGirl>
     D.Current.SetDialogOption("Cop3", SystemText.Localize("No, I'm not a freaking cop. Just a concerned citizen.", 1127), GlobalScript.TalkPrefix.Angry.ToString());
     D.Current.SetDialogOption("Exit", Globals.GetRandomBye(), GlobalScript.TalkPrefix.Smile.ToString());
 
+    if (D.Current.FirstTimeShown)
+    {
+      MetalGirlChoice();      
+    }
+
     if (Globals.HasQuest(GlobalScript.Quests.Barman))
     {
       OptionOn("VampireKiss");
@@ -26,11 +31,6 @@ public class DialogTalkToMetalGirl : DialogTreeScript<DialogTalkToMetalGirl>
       {
         OptionOn("VampireKiss4");
       }
-    }
-
-    if (D.Current.FirstTimeShown)
-    {
-      MetalGirlChoice();      
     }
 
     yield return E.Break;

@@ -86,6 +86,12 @@ public class DialogTalkToDennis : DialogTreeScript<DialogTalkToDennis>
 		OptionOn("Sale");
 		OptionOn("Mercurius");
 		OptionOn("Exit");
+		if (QuestScript.Globals.HasQuest(GlobalScript.Quests.Claire))
+		{
+			OptionOn("Claire");
+			if (QuestScript.Globals.SkillIntimidate) OptionOn("Intimidate");
+			if (QuestScript.Globals.SkillPersuade) OptionOn("Persuade");
+		}
 	}
 
 	void IntimidateChoice()
