@@ -168,6 +168,17 @@ public class RoomsPart2Tests
 	}
 
 	[Fact]
+	public void ChloeFindsTheHallwayPaintingTouchingOnly()
+	{
+		Play play = Play.As("Chloe");
+		Play.Globals.visitedRooms.Add("SuitesHallway");
+		R.SuitesHallway.Active = true;
+		List<string> said = play.Type("use Painting");
+		Assert.Contains("Chloe: A very touching piece of art.", said);
+		Assert.DoesNotContain("Chloe: A very disturbing painting.", said);
+	}
+
+	[Fact]
 	public void SuitesMercurius()
 	{
 		Play play = Play.At("Jess", "SuitesMercurius");

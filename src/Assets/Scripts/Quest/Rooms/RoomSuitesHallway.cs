@@ -154,9 +154,7 @@ public class RoomSuitesHallway : RoomScript<RoomSuitesHallway>
 			C.Player.AnimPrefix = GlobalScript.TalkPrefix.Smile.ToString();
 			yield return C.Player.Say("A very touching piece of art.", 504);
 			C.Player.AnimPrefix = "";
-		}
-
-		if(Globals.Character=="Matt"){
+		}else if(Globals.Character=="Matt"){
 			yield return C.Display("The painting stares at you, as if reality was another layer of color behind your image. Between the brush strokes, you can see the universe smiling.", 24);
 			SystemAudio.Play("Whispers");
 			C.Player.AnimPrefix = GlobalScript.TalkPrefix.Confused.ToString();
