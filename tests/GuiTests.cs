@@ -75,6 +75,27 @@ public class GuiTests
 		Assert.Contains("  QuestTitle: First Steps", active);
 	}
 
+	/// Before any page is turned, the journal goes on from a quest its view skips to the next one it shows.
+	[Fact]
+	public void OpenedOnACompleteQuestTheJournalShowsTheNextOpenOne()
+	{
+		Play play = Play.As("Jess");
+		Play.Globals.AddQuest(Quests.FirstSteps_1);
+		Play.Globals.AddQuest(Quests.FirstSteps_2);
+		Play.Globals.AddQuest(Quests.FirstSteps_3);
+		Play.Globals.AddQuest(Quests.Astrolite);
+		Assert.Contains("  QuestTitle: A Is For Astrolite", play.Type("key Q"));
+	}
+
+	[Fact]
+	public void TheCompletedToggleOnAnOpenQuestShowsTheNextCompleteOne()
+	{
+		Play play = Play.As("Jess");
+		Play.Globals.AddQuest(Quests.Dog_1);
+		play.Type("key Q");
+		Assert.Contains("  QuestTitle: Every Dog Has Its Night", play.Type("use CompletedQuestsButton"));
+	}
+
 	/// With every quest complete the journal shows its empty page, also once a page was turned before
 	/// (the turned direction stays, and the journal would search round for an open quest for ever).
 	[Theory]

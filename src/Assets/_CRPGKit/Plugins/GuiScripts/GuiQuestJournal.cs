@@ -46,7 +46,7 @@ public class GuiQuestJournal : GuiScript<GuiQuestJournal>
 				}
 				else if ( nextQuestPressed == false && prevQuestPressed == false )
 				{
-					return Quests.None;
+					nextQuestPressed = true;
 				}
 
 				return GetCurrentQuest();
@@ -70,7 +70,7 @@ public class GuiQuestJournal : GuiScript<GuiQuestJournal>
 				}
 				else if ( nextQuestPressed == false && prevQuestPressed == false )
 				{
-					return Quests.None;
+					nextQuestPressed = true;
 				}
 
 				return GetCurrentQuest();
