@@ -169,7 +169,7 @@ public class GuiQuestJournal : GuiScript<GuiQuestJournal>
 
 		if ( showCompletedQuests )
 		{
-			label.Text = (currentQuestIndex+1).ToString() + "/" + PowerTools.Quest.QuestScript.Globals.completedQuests.Count.ToString();
+			label.Text = PowerTools.Quest.QuestScript.Globals.activeQuests.GetRange(0, currentQuestIndex+1).FindAll(PowerTools.Quest.QuestScript.Globals.IsQuestComplete).Count.ToString() + "/" + PowerTools.Quest.QuestScript.Globals.completedQuests.Count.ToString();
 		}
 		else
 		{
