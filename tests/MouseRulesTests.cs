@@ -40,7 +40,7 @@ public class MouseRulesTests
 		Assert.Null(I.Active);
 		play.Type("click");
 		Assert.Equal(new[] { "(sound: Select)" }, play.Type("hover Note"));
-		Assert.Empty(play.Type("hover Door"));
+		Assert.Equal(new[] { "(sound: Select)" }, play.Type("hover Door"));
 
 		play.Type("use Door");
 		Assert.Equal("Door", WalkingTowards());
@@ -168,7 +168,7 @@ public class MouseRulesTests
 		UnityEngine.Random.Source = new System.Random(seed);
 		int pick = new System.Random(seed).Next(0, 4);
 		List<string> printed = play.Type("use Glue", "use Plant");
-		Assert.Equal(new[] { "(sound: Click)", "Chloe: " + UnhandledItemLines[pick], "Analytics event UnhandledInv Inv=Plant-Glue, Room=ApartmentsHallway" }, printed.GetRange(0, 3));
+		Assert.Equal(new[] { "(sound: Select)", "(sound: Click)", "Chloe: " + UnhandledItemLines[pick], "Analytics event UnhandledInv Inv=Plant-Glue, Room=ApartmentsHallway" }, printed.GetRange(0, 4));
 	}
 
 	[Fact]

@@ -628,7 +628,7 @@ public class GlobalScript : GlobalScriptBase<GlobalScript>
 
     public void AddQuest(Quests quest)
     {
-        if (!activeQuests.Contains(quest))
+        if (!HasQuest(quest))
         {
             PowerTools.Quest.SystemAudio.Play("QuestUpdated");
             newQuests.Add(quest);
@@ -1231,7 +1231,7 @@ public class GlobalScript : GlobalScriptBase<GlobalScript>
         lastMouseOver = mouseOver;
         mouseOver = E.GetMouseOverClickable();
 
-        if (mouseOver == null || lastMouseOver != null)
+        if (mouseOver == null || mouseOver == lastMouseOver)
         {
             return;
         }
