@@ -102,12 +102,8 @@ public class RoomCharacterSelection : RoomScript<RoomCharacterSelection>
 		}
 		mouseOver = E.GetMouseOverClickable();
 
-		if (mouseOver != null)
+		if (mouseOver != null && mouseOver != lastMouseOver)
 		{
-			if (mouseOver == lastMouseOver)
-			{
-				return;
-			}
 			switch (mouseOver.Instance.name)
 			{
 				case "HotspotAsh":
