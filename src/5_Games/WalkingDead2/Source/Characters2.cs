@@ -101,11 +101,11 @@ public class CharacterJack : CharacterScript<CharacterJack>
 		yield return C.WalkToClicked();
 		yield return C.FaceClicked();
 
-		if ((Globals.HasQuest(GlobalScript.Quests.SkillBooks) && I.SkillBookIntimidate.Active) || I.SkillBookKick.Active)
+		if (Globals.HasQuest(GlobalScript.Quests.SkillBooks) && (I.SkillBookIntimidate.Active || I.SkillBookKick.Active))
 		{
 			yield return C.Player.PlayAnimation("Use");
 			C.Jack.AnimPrefix = GlobalScript.TalkPrefix.Smile.ToString();
-			C.Jack.Say("Uh! I was looking forward to reading that book. Thank you!",38);
+			yield return C.Jack.Say("Uh! I was looking forward to reading that book. Thank you!",38);
 			C.Jack.AnimPrefix = "";
 			if (I.SkillBookIntimidate.Active) I.SkillBookIntimidate.Remove();
 			if (I.SkillBookKick.Active) I.SkillBookKick.Remove();
@@ -113,11 +113,11 @@ public class CharacterJack : CharacterScript<CharacterJack>
 			yield return CheckAllBooks();
 			yield break;
 		}
-		else if ((Globals.HasQuest(GlobalScript.Quests.SkillBooks) && I.SkillBookPersuasion.Active) || I.SkillBookSeduction.Active)
+		else if (Globals.HasQuest(GlobalScript.Quests.SkillBooks) && (I.SkillBookPersuasion.Active || I.SkillBookSeduction.Active))
 		{
 			yield return C.Player.PlayAnimation("Use");
 			C.Jack.AnimPrefix = GlobalScript.TalkPrefix.Smile.ToString();
-			C.Jack.Say("Nice! This book will teach me a couple of very interesting lessons. Thank you!",39);
+			yield return C.Jack.Say("Nice! This book will teach me a couple of very interesting lessons. Thank you!",39);
 			C.Jack.AnimPrefix = "";
 			if (I.SkillBookPersuasion.Active) I.SkillBookPersuasion.Remove();
 			if (I.SkillBookSeduction.Active) I.SkillBookSeduction.Remove();
@@ -125,11 +125,11 @@ public class CharacterJack : CharacterScript<CharacterJack>
 			yield return CheckAllBooks();
 			yield break;
 		}
-		else if ((Globals.HasQuest(GlobalScript.Quests.SkillBooks) && I.SkillBookSteal.Active) || I.SkillBookHack.Active)
+		else if (Globals.HasQuest(GlobalScript.Quests.SkillBooks) && (I.SkillBookSteal.Active || I.SkillBookHack.Active))
 		{
 			yield return C.Player.PlayAnimation("Use");
 			C.Jack.AnimPrefix = GlobalScript.TalkPrefix.Smile.ToString();
-			C.Jack.Say("That's the real deal! Looking forward to reading that one. Thank you!",40);
+			yield return C.Jack.Say("That's the real deal! Looking forward to reading that one. Thank you!",40);
 			C.Jack.AnimPrefix = "";
 			if (I.SkillBookSteal.Active) I.SkillBookSteal.Remove();
 			if (I.SkillBookHack.Active) I.SkillBookHack.Remove();
@@ -137,11 +137,11 @@ public class CharacterJack : CharacterScript<CharacterJack>
 			yield return CheckAllBooks();
 			yield break;
 		}
-		else if ((Globals.HasQuest(GlobalScript.Quests.SkillBooks) && I.SkillBookLockpick.Active) || I.SkillBookBribe.Active)
+		else if (Globals.HasQuest(GlobalScript.Quests.SkillBooks) && (I.SkillBookLockpick.Active || I.SkillBookBribe.Active))
 		{
 			yield return C.Player.PlayAnimation("Use");
 			C.Jack.AnimPrefix = GlobalScript.TalkPrefix.Smile.ToString();
-			C.Jack.Say("All right! That's a very interesting one. Thank you!",41);
+			yield return C.Jack.Say("All right! That's a very interesting one. Thank you!",41);
 			C.Jack.AnimPrefix = "";
 			if (I.SkillBookLockpick.Active) I.SkillBookLockpick.Remove();
 			if (I.SkillBookBribe.Active) I.SkillBookBribe.Remove();
@@ -161,7 +161,7 @@ public class CharacterJack : CharacterScript<CharacterJack>
 			Globals.HasQuest(GlobalScript.Quests.SkillBooks_4))
 		{
 			C.Jack.AnimPrefix = GlobalScript.TalkPrefix.Smile.ToString();
-			C.Jack.Say("Woohoo! That's a lot of books to read, kiddo. I can't wait to read them all. Thanks again!",42);
+			yield return C.Jack.Say("Woohoo! That's a lot of books to read, kiddo. I can't wait to read them all. Thanks again!",42);
 			C.Jack.AnimPrefix = "";
 		}
 		yield break;
@@ -263,7 +263,7 @@ public class CharacterMercurius : CharacterScript<CharacterMercurius>
 			C.Mercurius.AnimPrefix = GlobalScript.TalkPrefix.Smile.ToString();	
 			yield return C.Mercurius.Say("Oh boy! You've saved my life!... Twice in the same night...",10);
 			yield return C.Mercurius.Say("I won't forget about that. I owe you big.",11);
-			C.Player.AnimPrefix = "";
+			C.Mercurius.AnimPrefix = "";
 			C.Player.PlayAnimation("Use");
 			I.MoneyBag.Remove();
 			Globals.AddQuest(GlobalScript.Quests.Astrolite_4);
@@ -276,13 +276,13 @@ public class CharacterMercurius : CharacterScript<CharacterMercurius>
 			C.Player.AnimPrefix = "";
 			C.Mercurius.AnimPrefix = GlobalScript.TalkPrefix.Smile.ToString();	
 			yield return C.Mercurius.Say("Oh! Thanks! Let me grab some...",12);
-			C.Player.AnimPrefix = "";
+			C.Mercurius.AnimPrefix = "";
 			C.Player.PlayAnimation("Use");
 			I.Painkillers.Remove();
 			yield return C.Mercurius.Say("*MUNCH MUNCH*",13);
 			C.Mercurius.AnimPrefix = GlobalScript.TalkPrefix.Smile.ToString();	
 			yield return C.Mercurius.Say("Ahh... I feel much better already! You're a lifesaver!",14);
-			C.Player.AnimPrefix = "";
+			C.Mercurius.AnimPrefix = "";
 			Globals.AddQuest(GlobalScript.Quests.Painkillers_2);
 			yield break;
 		}
@@ -312,6 +312,8 @@ public class CharacterJuliette : CharacterScript<CharacterJuliette>
 			yield return C.Player.Say("I need to get a good slashing to the paintings before retrieving the charity box.", 386);
 			yield break;
 		}
+
+		yield return Globals.UnhandledItemToCharacter(C.Juliette);
 	}
 }
 
