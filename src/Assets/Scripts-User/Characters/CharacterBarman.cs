@@ -34,6 +34,8 @@ public class CharacterBarman : CharacterScript<CharacterBarman>
 			else
 				yield return Globals.UnhandledItemToCharacter(C.Barman);
 		}
+		else
+			yield return Globals.UnhandledItemToCharacter(C.Barman);
 		yield return E.Break;
 	}
 }
