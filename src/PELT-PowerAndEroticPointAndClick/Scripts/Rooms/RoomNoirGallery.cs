@@ -399,7 +399,7 @@ public class RoomNoirGallery : RoomScript <RoomNoirGallery>
 	{
 		if(!GuestsAreOut)
 		{
-			C.Player.Say("There's a lot of witnesses around. I'd better get rid of the guests first.", 437);
+			yield return C.Player.Say("There's a lot of witnesses around. I'd better get rid of the guests first.", 437);
 		}
 		else if(I.Knife.Active || I.Katana.Active)
 		{
