@@ -165,7 +165,7 @@ public class RoomsPart1Tests
 		Play.Own(I.PlasticTubeWithFunnel);
 		Assert.Contains("Chloe: Not a bad idea. But first, I need to place some kind of container for the gas.", play.Type("use PlasticTubeWithFunnel", "use GasDeposit"));
 		Play.Own(I.CanOfGasEmpty);
-		Assert.Contains("(item gained: CanOfGas)", play.Type("right", "use CanOfGasEmpty", "use GasDeposit", "use PlasticTubeWithFunnel", "use GasDeposit"));
+		Assert.Contains("(item gained: CanOfGas)", play.Type("right", "use GasDeposit", "use CanOfGasEmpty", "use GasDeposit", "use PlasticTubeWithFunnel", "use GasDeposit"));
 		Play.Own(I.SurferKeys);
 		Assert.Contains("(item gained: Crowbar)", play.Type("use SurferKeys", "use VanDoor", "use Crowbar"));
 		Assert.Equal("There is no DoorBeachHouse to click here.", play.Type("use DoorBeachHouse")[0]);

@@ -416,7 +416,7 @@ public class RoomBeachHouseExterior : RoomScript<RoomBeachHouseExterior>
         yield return C.WalkToClicked();
         yield return C.FaceClicked();
 
-        if (Globals.HasQuest(GlobalScript.Quests.Bullock) && I.CanOfGasEmpty.Active)
+        if (Globals.HasQuest(GlobalScript.Quests.Bullock) && GasDepositOpen && I.CanOfGasEmpty.Active)
         {
             yield return C.Player.PlayAnimation("Use");
             Prop("CanOfGas").Visible = true;
