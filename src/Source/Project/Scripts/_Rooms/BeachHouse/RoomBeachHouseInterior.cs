@@ -391,9 +391,13 @@ public class RoomBeachHouseInterior : RoomScript<RoomBeachHouseInterior>
 		{
 			yield return C.Player.Say("Nah, the remote is broken. If only I had a working remote...", 179);
 		}
-		if (I.TvRemote.Active)
+		else if (I.TvRemote.Active)
 		{
 			yield return C.Player.Say("I don't want to piss off Jay. He loves cartoons.", 205);
+		}
+		else
+		{
+			yield return Globals.UnhandledUseInv(hotspot, item as Inventory);
 		}
 		yield return E.Break;
 	}
