@@ -8,21 +8,21 @@ public class DialogTalkToDetective : DialogTreeScript<DialogTalkToDetective>
 {
 	public IEnumerator OnStart()
 	{
-		D.Current.SetDialogOption("Intro1", $"{SystemText.Localize("I'm here on behalf of the local police.", 1032)}", GlobalScript.TalkPrefix.Smile.ToString());
-		D.Current.SetDialogOption("Intro2", $"{SystemText.Localize("Oh! Sorry, the cops outside just let me in.", 1033)}", GlobalScript.TalkPrefix.Confused.ToString());
-		D.Current.SetDialogOption("Intro3", $"{SystemText.Localize("I'm authorized to be here. Who's in charge here?", 1034)}", GlobalScript.TalkPrefix.Angry.ToString());
+		D.Current.SetDialogOption("Intro1", SystemText.Localize("I'm here on behalf of the local police.", 1032), GlobalScript.TalkPrefix.Smile.ToString());
+		D.Current.SetDialogOption("Intro2", SystemText.Localize("Oh! Sorry, the cops outside just let me in.", 1033), GlobalScript.TalkPrefix.Confused.ToString());
+		D.Current.SetDialogOption("Intro3", SystemText.Localize("I'm authorized to be here. Who's in charge here?", 1034), GlobalScript.TalkPrefix.Angry.ToString());
 		
-		D.Current.SetDialogOption("Doing", $"{SystemText.Localize("What are you doing here?", 1449)}", GlobalScript.TalkPrefix.Confused.ToString());
-		D.Current.SetDialogOption("Investigation", $"{SystemText.Localize("What's the current state of the investigation?", 1450)}");
-		D.Current.SetDialogOption("Clues", $"{SystemText.Localize("Which clues?", 1451)}", GlobalScript.TalkPrefix.Confused.ToString());
-		D.Current.SetDialogOption("Help", $"{SystemText.Localize("What can I do to help?", 1452)}");
+		D.Current.SetDialogOption("Doing", SystemText.Localize("What are you doing here?", 1449), GlobalScript.TalkPrefix.Confused.ToString());
+		D.Current.SetDialogOption("Investigation", SystemText.Localize("What's the current state of the investigation?", 1450));
+		D.Current.SetDialogOption("Clues", SystemText.Localize("Which clues?", 1451), GlobalScript.TalkPrefix.Confused.ToString());
+		D.Current.SetDialogOption("Help", SystemText.Localize("What can I do to help?", 1452));
 		
-		D.Current.SetDialogOption("Victim", $"{SystemText.Localize("Tell me about the victim.", 1453)}");
-		D.Current.SetDialogOption("VictimName", $"{SystemText.Localize("I think I've found the victim's name.", 1454)}", GlobalScript.TalkPrefix.Smile.ToString());
-		D.Current.SetDialogOption("VictimOrigin", $"{SystemText.Localize("I think I've found the victim's origin.", 1455)}");
-		D.Current.SetDialogOption("VictimDeath", $"{SystemText.Localize("I think I've found the cause of death.", 1458)}", GlobalScript.TalkPrefix.Smile.ToString());
-		D.Current.SetDialogOption("VictimMurderer", $"{SystemText.Localize("I think I've found who were the murderers.", 1457)}", GlobalScript.TalkPrefix.Angry.ToString());
-		D.Current.SetDialogOption("SantaMonica", $"{SystemText.Localize("Tell me about Santa Monica.", 1456)}", GlobalScript.TalkPrefix.Smile.ToString());
+		D.Current.SetDialogOption("Victim", SystemText.Localize("Tell me about the victim.", 1453));
+		D.Current.SetDialogOption("VictimName", SystemText.Localize("I think I've found the victim's name.", 1454), GlobalScript.TalkPrefix.Smile.ToString());
+		D.Current.SetDialogOption("VictimOrigin", SystemText.Localize("I think I've found the victim's origin.", 1455));
+		D.Current.SetDialogOption("VictimDeath", SystemText.Localize("I think I've found the cause of death.", 1458), GlobalScript.TalkPrefix.Smile.ToString());
+		D.Current.SetDialogOption("VictimMurderer", SystemText.Localize("I think I've found who were the murderers.", 1457), GlobalScript.TalkPrefix.Angry.ToString());
+		D.Current.SetDialogOption("SantaMonica", SystemText.Localize("Tell me about Santa Monica.", 1456), GlobalScript.TalkPrefix.Smile.ToString());
 		D.Current.SetDialogOption("Exit", Globals.GetRandomBye(), GlobalScript.TalkPrefix.Smile.ToString());
 
 		if (D.Current.FirstTimeShown)

@@ -8,14 +8,14 @@ public class DialogTalkToDoctor : DialogTreeScript<DialogTalkToDoctor>
 {
 	public IEnumerator OnStart()
 	{
-		D.Current.SetDialogOption("Sick", $"{SystemText.Localize("I feel really sick, doctor.", 1492)}", GlobalScript.TalkPrefix.Confused.ToString());
-		D.Current.SetDialogOption("Sick1", $"{SystemText.Localize("I don't sleep by night.", 1493)}", GlobalScript.TalkPrefix.Smile.ToString());
-		D.Current.SetDialogOption("Sick2", $"{SystemText.Localize("I can't eat food.", 1494)}", GlobalScript.TalkPrefix.Confused.ToString());
-		D.Current.SetDialogOption("Sick3", $"{SystemText.Localize("I can't touch sunlight.", 1495)}", GlobalScript.TalkPrefix.Smile.ToString());
-		D.Current.SetDialogOption("Sick4", $"{SystemText.Localize("My heart has stopped.", 1496)}", GlobalScript.TalkPrefix.Confused.ToString());
-		D.Current.SetDialogOption("Sick5", $"{SystemText.Localize("I might be a vampire, doc.", 1497)}", GlobalScript.TalkPrefix.Blood.ToString());
-		D.Current.SetDialogOption("Laxatives", $"{SystemText.Localize("Can I kill a human with laxatives?", 1499)}", GlobalScript.TalkPrefix.Confused.ToString());
-		D.Current.SetDialogOption("Exit", $"{Globals.GetRandomBye()}", GlobalScript.TalkPrefix.Smile.ToString());
+		D.Current.SetDialogOption("Sick", SystemText.Localize("I feel really sick, doctor.", 1492), GlobalScript.TalkPrefix.Confused.ToString());
+		D.Current.SetDialogOption("Sick1", SystemText.Localize("I don't sleep by night.", 1493), GlobalScript.TalkPrefix.Smile.ToString());
+		D.Current.SetDialogOption("Sick2", SystemText.Localize("I can't eat food.", 1494), GlobalScript.TalkPrefix.Confused.ToString());
+		D.Current.SetDialogOption("Sick3", SystemText.Localize("I can't touch sunlight.", 1495), GlobalScript.TalkPrefix.Smile.ToString());
+		D.Current.SetDialogOption("Sick4", SystemText.Localize("My heart has stopped.", 1496), GlobalScript.TalkPrefix.Confused.ToString());
+		D.Current.SetDialogOption("Sick5", SystemText.Localize("I might be a vampire, doc.", 1497), GlobalScript.TalkPrefix.Blood.ToString());
+		D.Current.SetDialogOption("Laxatives", SystemText.Localize("Can I kill a human with laxatives?", 1499), GlobalScript.TalkPrefix.Confused.ToString());
+		D.Current.SetDialogOption("Exit", Globals.GetRandomBye(), GlobalScript.TalkPrefix.Smile.ToString());
 		
 		if (I.Laxatives.EverCollected) OptionOn("Laxatives");
 
