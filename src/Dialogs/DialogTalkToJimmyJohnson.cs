@@ -64,7 +64,7 @@ public class DialogTalkToJimmyJohnson : DialogTreeScript<DialogTalkToJimmyJohnso
 			OptionOn("Seduce");
 	}
 
-	void InitmidateChoice()
+	void IntimidateChoice()
 	{
 		D.Current.SaveAllVisibleOptions();
 		D.Current.HideAllOptions();
@@ -181,7 +181,7 @@ public class DialogTalkToJimmyJohnson : DialogTreeScript<DialogTalkToJimmyJohnso
 		C.JimmyJohnson.AnimPrefix = TalkPrefix.Horror.ToString();
 		yield return C.JimmyJohnson.Say("What?!", 353);
 		C.JimmyJohnson.AnimPrefix = "";
-		InitmidateChoice();
+		IntimidateChoice();
 		yield return E.Break;
 	}
 
