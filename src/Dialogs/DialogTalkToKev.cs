@@ -68,7 +68,7 @@ public class DialogTalkToKev : DialogTreeScript<DialogTalkToKev>
 		OptionOn("Intimidate4");
 	}
 
-	IEnumerator InitmidateSuccess()
+	IEnumerator IntimidateSuccess()
     {
 		yield return C.Kev.Say("Alright, alright. There's no need to make a scene out of it.", 16);
 		yield return C.Kev.Say("I'll let you in.", 17);
@@ -183,25 +183,25 @@ public class DialogTalkToKev : DialogTreeScript<DialogTalkToKev>
 
     IEnumerator OptionIntimidate1(DialogArg option)
     {
-        yield return InitmidateSuccess();
+        yield return IntimidateSuccess();
         yield return E.Break;
     }
 
     IEnumerator OptionIntimidate2(DialogArg option)
     {
-        yield return InitmidateSuccess();
+        yield return IntimidateSuccess();
         yield return E.Break;
     }
 
     IEnumerator OptionIntimidate3(DialogArg option)
     {
-        yield return InitmidateSuccess();
+        yield return IntimidateSuccess();
         yield return E.Break;
     }
 
     IEnumerator OptionIntimidate4(DialogArg option)
     {
-		yield return InitmidateSuccess();
+		yield return IntimidateSuccess();
 		yield return E.Break;
 	}
 
