@@ -53,7 +53,7 @@ public class DialogTalkToTrip : DialogTreeScript<DialogTalkToTrip>
 		OptionOn("Exit");
 	}
 	
-	private void PanwshopChoice()
+	private void PawnshopChoice()
 	{
 		D.Current.SaveAllVisibleOptions();
 		D.Current.HideAllOptions();
@@ -74,7 +74,7 @@ public class DialogTalkToTrip : DialogTreeScript<DialogTalkToTrip>
 	private IEnumerator OptionPawnshop(IDialogOption option)
 	{		
 		yield return C.Trip.Say("This is Trip's Pawnshop. A place to trade things for cash. Are you new in town or something?", 2);
-		PanwshopChoice();		
+		PawnshopChoice();		
 		yield return E.Break;
 	}
 
