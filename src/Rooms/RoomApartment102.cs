@@ -414,7 +414,7 @@ public class RoomApartment102 : PowerTools.Quest.RoomScript<RoomApartment102> {
 
 
 
-		else yield return Globals.UnhandledUseInv((IQuestClickable)hotspot, (Inventory)item); // "Can't use that here" if no response
+		else yield return Globals.UnhandledUseInv(hotspot, (Inventory)item); // "Can't use that here" if no response
 
 		yield return E.Break;
 	}
@@ -492,7 +492,7 @@ public class RoomApartment102 : PowerTools.Quest.RoomScript<RoomApartment102> {
 		}
 
 
-		else yield return Globals.UnhandledUseInv((IQuestClickable)hotspot, (Inventory)item); // "Can't use that here" if no response
+		else yield return Globals.UnhandledUseInv(hotspot, (Inventory)item); // "Can't use that here" if no response
 
 		yield return E.Break;
 	}

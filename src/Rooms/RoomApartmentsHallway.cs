@@ -226,7 +226,7 @@ public class RoomApartmentsHallway : PowerTools.Quest.RoomScript<RoomApartmentsH
 		}
 
 
-		else yield return Globals.UnhandledUseInv((IQuestClickable)hotspot, (Inventory)item); // "Can't use that here" if no response
+		else yield return Globals.UnhandledUseInv(hotspot, (Inventory)item); // "Can't use that here" if no response
 
 		yield return E.Break;
 	}
@@ -324,7 +324,7 @@ public class RoomApartmentsHallway : PowerTools.Quest.RoomScript<RoomApartmentsH
 		}
 
 
-		else yield return Globals.UnhandledUseInv((IQuestClickable)hotspot, (Inventory)item); // "Can't use that here" if no response
+		else yield return Globals.UnhandledUseInv(hotspot, (Inventory)item); // "Can't use that here" if no response
 
 		yield return E.Break;
 	}

@@ -291,7 +291,7 @@ public class RoomBailbonds : RoomScript<RoomBailbonds>
         }
         else
         {
-            yield return Globals.UnhandledUseInv((IQuestClickable)hotspot, (Inventory)item);
+            yield return Globals.UnhandledUseInv(hotspot, (Inventory)item);
         }
 
         yield return E.Break;
@@ -314,7 +314,7 @@ public class RoomBailbonds : RoomScript<RoomBailbonds>
         }
         else
         {
-            yield return Globals.UnhandledUseInv((IQuestClickable)hotspot, (Inventory)item);
+            yield return Globals.UnhandledUseInv(hotspot, (Inventory)item);
         }
         
         yield return E.Break;

@@ -186,7 +186,7 @@ public class RoomBeach : RoomScript<RoomBeach>
         }
         else
         {
-            yield return Globals.UnhandledUseInv((IQuestClickable)hotspot, (Inventory)item);
+            yield return Globals.UnhandledUseInv(hotspot, (Inventory)item);
         }
 
         yield return E.Break;
@@ -249,7 +249,7 @@ public class RoomBeach : RoomScript<RoomBeach>
         }
         else
         {
-            yield return Globals.UnhandledUseInv((IQuestClickable)hotspot, (Inventory)item);
+            yield return Globals.UnhandledUseInv(hotspot, (Inventory)item);
         }
         
 

@@ -366,13 +366,13 @@ public class RoomBeachHouseExterior : RoomScript<RoomBeachHouseExterior>
 
             else
             {
-                yield return Globals.UnhandledUseInv((IQuestClickable)hotspot, (Inventory)item);
+                yield return Globals.UnhandledUseInv(hotspot, (Inventory)item);
             }
         }
 
         else
         {
-            yield return Globals.UnhandledUseInv((IQuestClickable)hotspot, (Inventory)item);
+            yield return Globals.UnhandledUseInv(hotspot, (Inventory)item);
         }
 
         yield return E.Break;
@@ -398,13 +398,13 @@ public class RoomBeachHouseExterior : RoomScript<RoomBeachHouseExterior>
 
             else
             {
-                yield return Globals.UnhandledUseInv((IQuestClickable)hotspot, (Inventory)item);
+                yield return Globals.UnhandledUseInv(hotspot, (Inventory)item);
             }
         }
 
         else
         {
-            yield return Globals.UnhandledUseInv((IQuestClickable)hotspot, (Inventory)item);
+            yield return Globals.UnhandledUseInv(hotspot, (Inventory)item);
         }
 
         yield return E.Break;
@@ -455,7 +455,7 @@ public class RoomBeachHouseExterior : RoomScript<RoomBeachHouseExterior>
 
         else
         {
-            yield return Globals.UnhandledUseInv((IQuestClickable)hotspot, (Inventory)item);
+            yield return Globals.UnhandledUseInv(hotspot, (Inventory)item);
         }
 
         yield return E.Break;
@@ -492,7 +492,7 @@ public class RoomBeachHouseExterior : RoomScript<RoomBeachHouseExterior>
 
         else
         {
-            yield return Globals.UnhandledUseInv((IQuestClickable)hotspot, (Inventory)item);
+            yield return Globals.UnhandledUseInv(hotspot, (Inventory)item);
         }
 
         yield return E.Break;

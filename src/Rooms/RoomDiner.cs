@@ -120,7 +120,7 @@ public class RoomDiner : RoomScript<RoomDiner>
 		}
 		else
 		{
-			yield return Globals.UnhandledUseInv((IQuestClickable)hotspot, (Inventory)item);
+			yield return Globals.UnhandledUseInv(hotspot, (Inventory)item);
 		}
 		yield return E.Break;
 	}
@@ -178,7 +178,7 @@ public class RoomDiner : RoomScript<RoomDiner>
 		}
 		else
 		{
-			yield return Globals.UnhandledUseInv((IQuestClickable)hotspot, (Inventory)item);
+			yield return Globals.UnhandledUseInv(hotspot, (Inventory)item);
 		}
 		yield return E.Break;
 	}
