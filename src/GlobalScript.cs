@@ -116,7 +116,7 @@ public class GlobalScript : GlobalScriptBase<GlobalScript>
 
         Application.OpenURL(link);
 
-        Globals.SendAnalytics("SendFeedback", "Room", R.Current.ScriptName.ToString());
+        Globals.SendAnalytics("SendFeedback", "Room", R.Current.ScriptName);
     }
 
     public void SetPlayerSkin(string SkinId)
@@ -875,7 +875,7 @@ public class GlobalScript : GlobalScriptBase<GlobalScript>
 
     public IEnumerator OnEnterRoomAfterFade()
     {
-        Globals.SendAnalytics("EnterRoom", "Room", R.Current.ScriptName.ToString());
+        Globals.SendAnalytics("EnterRoom", "Room", R.Current.ScriptName);
         yield return E.Break;
     }
 
@@ -1279,7 +1279,7 @@ public class GlobalScript : GlobalScriptBase<GlobalScript>
                     break;
             }
 
-            Globals.SendAnalytics("UnhandledUse", "Hotspot", mouseOver.ScriptName.ToString(), "Room", R.Current.ScriptName.ToString());
+            Globals.SendAnalytics("UnhandledUse", "Hotspot", mouseOver.ScriptName, "Room", R.Current.ScriptName);
         }
     }
 
@@ -1308,7 +1308,7 @@ public class GlobalScript : GlobalScriptBase<GlobalScript>
                 break;
         }
 
-        Globals.SendAnalytics("UnhandledLook", "Hotspot", mouseOver.ScriptName.ToString(), "Room", R.Current.ScriptName.ToString());
+        Globals.SendAnalytics("UnhandledLook", "Hotspot", mouseOver.ScriptName, "Room", R.Current.ScriptName);
     }
 
     public IEnumerator UnhandledUseInvInv(Inventory invA, Inventory invB)
@@ -1331,7 +1331,7 @@ public class GlobalScript : GlobalScriptBase<GlobalScript>
                 break;
         }
 
-        Globals.SendAnalytics("UnhandledCombine", "UnhandledCombine_Items", invA.ScriptName.ToString() + "-" + invB.ScriptName.ToString());
+        Globals.SendAnalytics("UnhandledCombine", "UnhandledCombine_Items", invA.ScriptName + "-" + invB.ScriptName);
     }
 
     public IEnumerator UnhandledUseInv(IQuestClickable mouseOver, Inventory item)
@@ -1361,7 +1361,7 @@ public class GlobalScript : GlobalScriptBase<GlobalScript>
             }
         }
 
-        Globals.SendAnalytics("UnhandledInv", "Inv", mouseOver.ScriptName.ToString() + "-" + item.ScriptName.ToString(), "Room", R.Current.ScriptName.ToString());
+        Globals.SendAnalytics("UnhandledInv", "Inv", mouseOver.ScriptName + "-" + item.ScriptName, "Room", R.Current.ScriptName);
     }
 
     public IEnumerator UnhandledItemToCharacter(IQuestClickable mouseOver)
