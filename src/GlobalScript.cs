@@ -335,9 +335,7 @@ public class GlobalScript : GlobalScriptBase<GlobalScript>
 
         ExtentionMethods.Shuffle(responses);
 
-        List<string> slice = responses.GetRange(0, amount);
-
-        return slice;
+        return responses.GetRange(0, amount);
     }
 
     public string GetRandomNosferatuOutro()
@@ -520,9 +518,7 @@ public class GlobalScript : GlobalScriptBase<GlobalScript>
 
         ExtentionMethods.Shuffle(responses);
 
-        List<string> slice = responses.GetRange(0, amount);
-
-        return slice;
+        return responses.GetRange(0, amount);
     }
 
     public string GetToreadorCorrectResponse()
