@@ -489,18 +489,18 @@ public class GuiQuestJournal : GuiScript<GuiQuestJournal>
 
 		// Side Quest: Doorkeepers of the Abyss - Police Officers
 		case Quests.PoliceOfficers:
-			bool gaveChunkCake = (D.TalkToOfficerChunk.HasDialogOption("Hungry") && D.TalkToOfficerChunk.GetOptionUsed("Hungry"));
-			bool gaveCarterCoffee = (D.TalkToOfficerCarter.HasDialogOption("Tired") && D.TalkToOfficerCarter.GetOptionUsed("Tired"));
+			bool askedChunkHungry = (D.TalkToOfficerChunk.HasDialogOption("Hungry") && D.TalkToOfficerChunk.GetOptionUsed("Hungry"));
+			bool askedCarterTired = (D.TalkToOfficerCarter.HasDialogOption("Tired") && D.TalkToOfficerCarter.GetOptionUsed("Tired"));
 			if ( PowerTools.Quest.QuestScript.Globals.Character == "Matt" )
 			{
 				UpdateQuestTitle(SystemText.Localize("Doorkeepers of the Abyss", 836), SystemText.Localize("Catatonic and Chubby are guarding the door of apartment 102. Help them and they may let you in.", 837));
-				if (gaveCarterCoffee) {
+				if (askedCarterTired) {
 					ShowQuestStep(1, SystemText.Localize("Bring something hot for Catatonic.", 838), PowerTools.Quest.QuestScript.Globals.HasQuest(Quests.PoliceOfficers_1));
 				}
 				else {
 					ShowQuestStep(1, SystemText.Localize("???", 1665), PowerTools.Quest.QuestScript.Globals.HasQuest(Quests.PoliceOfficers_1));
 				}
-				if (gaveChunkCake) {
+				if (askedChunkHungry) {
 					ShowQuestStep(2, SystemText.Localize("Bring something sweet for Chubby.", 839), PowerTools.Quest.QuestScript.Globals.HasQuest(Quests.PoliceOfficers_2));
 				}
 				else {
@@ -510,13 +510,13 @@ public class GuiQuestJournal : GuiScript<GuiQuestJournal>
 			else
 			{
 				UpdateQuestTitle(SystemText.Localize("To Serve And To Protect", 840), SystemText.Localize("Officers Carter and Chunk are guarding the door to apartment 102. Help them get through the night and they may let you in.", 841));
-				if (gaveCarterCoffee) {
+				if (askedCarterTired) {
 					ShowQuestStep(1, SystemText.Localize("Bring something to wake up Carter.", 842), PowerTools.Quest.QuestScript.Globals.HasQuest(Quests.PoliceOfficers_1));
 				}
 				else {
 					ShowQuestStep(1, SystemText.Localize("???", 1667), PowerTools.Quest.QuestScript.Globals.HasQuest(Quests.PoliceOfficers_1));
 				}
-				if (gaveChunkCake) {
+				if (askedChunkHungry) {
 					ShowQuestStep(2, SystemText.Localize("Bring something to eat to Chunk.", 843), PowerTools.Quest.QuestScript.Globals.HasQuest(Quests.PoliceOfficers_2));
 				}
 				else {
@@ -525,7 +525,7 @@ public class GuiQuestJournal : GuiScript<GuiQuestJournal>
 			}
 			HideQuestStep(3);
 			HideQuestStep(4);
-			if (gaveCarterCoffee) {
+			if (askedCarterTired) {
 				ShowPortrait(C.OfficerCarter);
 			}
 			else {
