@@ -116,7 +116,7 @@ public class GlobalScript : GlobalScriptBase<GlobalScript>
 
         Application.OpenURL(link);
 
-        Globals.SendAnalytics("SendFeedback", "Room", R.Current.ScriptName.ToString());
+        Globals.SendAnalytics("SendFeedback", "Room", R.Current.ScriptName);
     }
 
     public void SetPlayerSkin(string SkinId)
@@ -335,9 +335,7 @@ public class GlobalScript : GlobalScriptBase<GlobalScript>
 
         ExtentionMethods.Shuffle(responses);
 
-        List<string> slice = responses.GetRange(0, amount);
-
-        return slice;
+        return responses.GetRange(0, amount);
     }
 
     public string GetRandomNosferatuOutro()
@@ -520,9 +518,7 @@ public class GlobalScript : GlobalScriptBase<GlobalScript>
 
         ExtentionMethods.Shuffle(responses);
 
-        List<string> slice = responses.GetRange(0, amount);
-
-        return slice;
+        return responses.GetRange(0, amount);
     }
 
     public string GetToreadorCorrectResponse()
@@ -875,7 +871,7 @@ public class GlobalScript : GlobalScriptBase<GlobalScript>
 
     public IEnumerator OnEnterRoomAfterFade()
     {
-        Globals.SendAnalytics("EnterRoom", "Room", R.Current.ScriptName.ToString());
+        Globals.SendAnalytics("EnterRoom", "Room", R.Current.ScriptName);
         yield return E.Break;
     }
 
@@ -1279,7 +1275,7 @@ public class GlobalScript : GlobalScriptBase<GlobalScript>
                     break;
             }
 
-            Globals.SendAnalytics("UnhandledUse", "Hotspot", mouseOver.ScriptName.ToString(), "Room", R.Current.ScriptName.ToString());
+            Globals.SendAnalytics("UnhandledUse", "Hotspot", mouseOver.ScriptName, "Room", R.Current.ScriptName);
         }
     }
 
@@ -1308,7 +1304,7 @@ public class GlobalScript : GlobalScriptBase<GlobalScript>
                 break;
         }
 
-        Globals.SendAnalytics("UnhandledLook", "Hotspot", mouseOver.ScriptName.ToString(), "Room", R.Current.ScriptName.ToString());
+        Globals.SendAnalytics("UnhandledLook", "Hotspot", mouseOver.ScriptName, "Room", R.Current.ScriptName);
     }
 
     public IEnumerator UnhandledUseInvInv(Inventory invA, Inventory invB)
@@ -1331,7 +1327,7 @@ public class GlobalScript : GlobalScriptBase<GlobalScript>
                 break;
         }
 
-        Globals.SendAnalytics("UnhandledCombine", "UnhandledCombine_Items", invA.ScriptName.ToString() + "-" + invB.ScriptName.ToString());
+        Globals.SendAnalytics("UnhandledCombine", "UnhandledCombine_Items", invA.ScriptName + "-" + invB.ScriptName);
     }
 
     public IEnumerator UnhandledUseInv(IQuestClickable mouseOver, Inventory item)
@@ -1361,7 +1357,7 @@ public class GlobalScript : GlobalScriptBase<GlobalScript>
             }
         }
 
-        Globals.SendAnalytics("UnhandledInv", "Inv", mouseOver.ScriptName.ToString() + "-" + item.ScriptName.ToString(), "Room", R.Current.ScriptName.ToString());
+        Globals.SendAnalytics("UnhandledInv", "Inv", mouseOver.ScriptName + "-" + item.ScriptName, "Room", R.Current.ScriptName);
     }
 
     public IEnumerator UnhandledItemToCharacter(IQuestClickable mouseOver)
