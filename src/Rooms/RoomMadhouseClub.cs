@@ -186,7 +186,7 @@ public class RoomMadhouseClub : RoomScript<RoomMadhouseClub>
     }
     else
     {
-      yield return Globals.UnhandledUseInv((IQuestClickable)hotspot, (Inventory)item);
+      yield return Globals.UnhandledUseInv(hotspot, (Inventory)item);
     }
     yield return E.Break;
   }
@@ -211,7 +211,7 @@ public class RoomMadhouseClub : RoomScript<RoomMadhouseClub>
     }
     else
     {
-      yield return Globals.UnhandledUseInv((IQuestClickable)hotspot, (Inventory)item);
+      yield return Globals.UnhandledUseInv(hotspot, (Inventory)item);
     }
     yield return E.Break;
   }
@@ -274,7 +274,7 @@ public class RoomMadhouseClub : RoomScript<RoomMadhouseClub>
     }
     else
     {
-      yield return Globals.UnhandledUseInv((IQuestClickable)hotspot, (Inventory)item);
+      yield return Globals.UnhandledUseInv(hotspot, (Inventory)item);
     }
     yield return E.Break;
   }

@@ -179,7 +179,7 @@ public partial class RoomParking : RoomScript<RoomParking>
         }
         else
         {
-            yield return Globals.UnhandledUseInv((IQuestClickable)hotspot, (Inventory)item);
+            yield return Globals.UnhandledUseInv(hotspot, (Inventory)item);
         }
         yield return E.Break;
     }
@@ -276,7 +276,7 @@ public partial class RoomParking : RoomScript<RoomParking>
         }
         else
         {
-            yield return Globals.UnhandledUseInv((IQuestClickable)hotspot, (Inventory)item);
+            yield return Globals.UnhandledUseInv(hotspot, (Inventory)item);
         }
         yield return E.Break;
     }

@@ -272,7 +272,7 @@ public class RoomSecondStreet : RoomScript<RoomSecondStreet>
 		}
 		else
 		{
-			yield return Globals.UnhandledUseInv((IQuestClickable)hotspot, (Inventory)item);
+			yield return Globals.UnhandledUseInv(hotspot, (Inventory)item);
 		}
 		yield return E.Break;
 	}
