@@ -27,7 +27,7 @@ public class RoomsPart2Tests
 		Assert.Contains("Jess: That seems like a perfect spot for sticking a Demon Father poster.", play.Type("use PosterSpot"));
 		Assert.Contains("Jess: I need something sticky to stick the poster here.", play.Type("use SatanicPosters", "use PosterSpot"));
 		Assert.Contains("There is no DoorBeach to click here.", play.Type("right", "use DoorBeach"));
-		R.Parking.GetScript<RoomParking>().AccessToBeachIsOpen();
+		R.Parking.GetScript<RoomParking>().OpenAccessToBeach();
 		Assert.Contains("== Beach ==", play.Type("use DoorBeach"));
 		Assert.Contains("(ambient: RainMuffled)", play.Type("use DoorParking"));
 	}

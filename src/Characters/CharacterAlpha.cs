@@ -38,7 +38,7 @@ public class CharacterAlpha : CharacterScript<CharacterAlpha>
 				yield return C.Player.PlayAnimation("Use");
 				I.MoneyClip.Remove();
 				yield return C.Alpha.Say("Now we're talking. Enjoy the beach!", 0);
-				R.Parking.GetScript<RoomParking>().AccessToBeachIsOpen();
+				R.Parking.GetScript<RoomParking>().OpenAccessToBeach();
 			}
 			// Matt
 			else if (Globals.Character == "Matt")

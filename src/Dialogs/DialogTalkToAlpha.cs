@@ -113,7 +113,7 @@ public class DialogTalkToAlpha: DialogTreeScript<DialogTalkToAlpha>
 		D.Current.LoadLastVisibleOptions();
 		Stop();
 		
-		R.Parking.GetScript<RoomParking>().AccessToBeachIsOpen();
+		R.Parking.GetScript<RoomParking>().OpenAccessToBeach();
 
 		yield return E.Break;
 	}
@@ -150,7 +150,7 @@ public class DialogTalkToAlpha: DialogTreeScript<DialogTalkToAlpha>
 		D.Current.LoadLastVisibleOptions();
 		Stop();
 		
-		R.Parking.GetScript<RoomParking>().AccessToBeachIsOpen();
+		R.Parking.GetScript<RoomParking>().OpenAccessToBeach();
 
 		yield return E.Break;
 	}

@@ -56,7 +56,7 @@ public partial class RoomParking : RoomScript<RoomParking>
         yield return E.Break;
     }
 
-    public void AccessToBeachIsOpen()
+    public void OpenAccessToBeach()
     {
         BeachIsOpen = true;
         Hotspot("DoorBeach").Clickable = true;
